@@ -475,6 +475,40 @@ namespace WeighBill.Data
         }
 
         /// <summary>
+        /// A vehicle whose description is "DELETE" is deleted by vehno; an existing vehno is
+        /// updated; any other vehicle is inserted.
+        /// </summary>
+        public void SaveVehicle(Vehicle vehicle)
+        {
+            using (OleDbConnection sqlconnection1 =
+               new OleDbConnection(connectionString))
+            {
+                sqlconnection1.Open();
+                OleDbCommand command;
+                if (vehicle.VehicleDescription == "DELETE")
+                {
+                    command = new OleDbCommand("delete from vehicle where vehno = ?", sqlconnection1);
+                    command.Parameters.Add(new OleDbParameter("vehno", vehicle.VehicleNo));
+                    command.ExecuteNonQuery();
+                    return;
+                }
+                command = new OleDbCommand("select vehno from vehicle where vehno = ?", sqlconnection1);
+                command.Parameters.Add(new OleDbParameter("vehno", vehicle.VehicleNo));
+                bool exists = command.ExecuteReader().Read();
+                command = new OleDbCommand(exists
+                    ? "update vehicle set vehname = ?, VehDescription = ?, GrossRate = ?, TareRate = ? where vehno = ?"
+                    : "insert into vehicle (vehname, VehDescription, GrossRate, TareRate, vehno) values (?, ?, ?, ?, ?)",
+                    sqlconnection1);
+                command.Parameters.Add(new OleDbParameter("vehname", vehicle.VehicleName));
+                command.Parameters.Add(new OleDbParameter("VehDescription", vehicle.VehicleDescription));
+                command.Parameters.Add(new OleDbParameter("GrossRate", vehicle.GrossRate));
+                command.Parameters.Add(new OleDbParameter("TareRate", vehicle.TareRate));
+                command.Parameters.Add(new OleDbParameter("vehno", vehicle.VehicleNo));
+                command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
         /// Returns every vehicle ordered by vehno. A null GrossRate or TareRate throws on
         /// conversion.
         /// </summary>

@@ -12,7 +12,9 @@ namespace WeighBill.Data
         public string SerialNo { get; set; }
         public string VehicleRegNo { get; set; }
         public string MaterialName { get; set; }
+        public int MaterialNo { get; set; }
         public string VehicleNo { get; set; }
+        public string VehicleType { get; set; }
         public double GrossWeight { get; set; }
         public double TareWeight { get; set; }
         public double NetWeight { get; set; }

@@ -79,7 +79,7 @@ namespace WeighBill.Forms
 
             txtVehicleNo.Text = selected.VehicleNo.ToString();
             txtVehicleName.Text = selected.VehicleName;
-            txtVehicleDesc.Text = selected.Description;
+            txtVehicleDesc.Text = selected.VehicleDescription;
             txtGrossRate.Text = selected.GrossRate.ToString();
             txtTareRate.Text = selected.TareRate.ToString();
 
@@ -101,7 +101,7 @@ namespace WeighBill.Forms
                 {
                     VehicleNo = string.IsNullOrEmpty(txtVehicleNo.Text) ? 0 : Convert.ToInt32(txtVehicleNo.Text),
                     VehicleName = txtVehicleName.Text,
-                    Description = txtVehicleDesc.Text,
+                    VehicleDescription = txtVehicleDesc.Text,
                     GrossRate = string.IsNullOrEmpty(txtGrossRate.Text) ? 0 : Convert.ToInt32(txtGrossRate.Text),
                     TareRate = string.IsNullOrEmpty(txtTareRate.Text) ? 0 : Convert.ToInt32(txtTareRate.Text)
                 });
@@ -155,7 +155,7 @@ namespace WeighBill.Forms
                 dataAccess.SaveVehicle(new Vehicle
                 {
                     VehicleNo = selected.VehicleNo,
-                    Description = "DELETE"
+                    VehicleDescription = "DELETE"
                 });
                 MessageBox.Show("Record deleted..", "Message", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                 LoadData();

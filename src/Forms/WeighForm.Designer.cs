@@ -195,7 +195,7 @@ namespace WeighBill.Forms
             // 
             // WeighDateTime
             // 
-            this.WeighDateTime.DataPropertyName = "WeighDateTime";
+            this.WeighDateTime.DataPropertyName = "WeighDate";
             this.WeighDateTime.HeaderText = "Date & Time";
             this.WeighDateTime.MinimumWidth = 8;
             this.WeighDateTime.Name = "WeighDateTime";

@@ -312,8 +312,8 @@ namespace WeighBill.Forms
                 //Add Data 
 
             matchList.Add("@SNo", pWeight.SerialNo);
-            matchList.Add("@Date", pWeight.WeighDateTime == null ? "" : pWeight.WeighDateTime.Value.ToShortDateString());
-            matchList.Add("@Time", pWeight.WeighDateTime == null ? "" : pWeight.WeighDateTime.Value.ToShortTimeString());
+            matchList.Add("@Date", pWeight.WeighDate == null ? "" : pWeight.WeighDate.Value.ToShortDateString());
+            matchList.Add("@Time", pWeight.WeighDate == null ? "" : pWeight.WeighDate.Value.ToShortTimeString());
             matchList.Add("@VNoSpaceBraceVTypeEoBrace", pWeight.VehicleRegNo + " (" + pWeight.VehicleType + ")");
             matchList.Add("@VNo(VType)", pWeight.VehicleRegNo + "(" + pWeight.VehicleType + ")");
             matchList.Add("@VType", pWeight.VehicleType);
@@ -325,10 +325,10 @@ namespace WeighBill.Forms
             matchList.Add("@NWeight", pWeight.NetWeight == 0 ? "" : string.Format("{0} Kg.", pWeight.NetWeight));
             // The gross and tare dates are read only when the matching weight is non-zero. A
             // non-zero weight with a null time throws on .Value.
-            matchList.Add("@GWDate", pWeight.GrossWeight != 0 ? pWeight.GrossDateTime.Value.ToShortDateString() : "");
-            matchList.Add("@TWDate", pWeight.TareWeight != 0 ? pWeight.TareDateTime.Value.ToShortDateString() : "");
-            matchList.Add("@GWTime", pWeight.GrossWeight != 0 ? pWeight.GrossDateTime.Value.ToShortTimeString() : "");
-            matchList.Add("@TWTime", pWeight.TareWeight != 0 ? pWeight.TareDateTime.Value.ToShortTimeString() : "");
+            matchList.Add("@GWDate", pWeight.GrossWeight != 0 ? pWeight.GrossTime.Value.ToShortDateString() : "");
+            matchList.Add("@TWDate", pWeight.TareWeight != 0 ? pWeight.TareTime.Value.ToShortDateString() : "");
+            matchList.Add("@GWTime", pWeight.GrossWeight != 0 ? pWeight.GrossTime.Value.ToShortTimeString() : "");
+            matchList.Add("@TWTime", pWeight.TareWeight != 0 ? pWeight.TareTime.Value.ToShortTimeString() : "");
             // The "Cont No :" label appears only when a container number is present.
             matchList.Add("@ContainerNo", string.IsNullOrEmpty(pWeight.ContainerNo)?"": "Cont No :" + pWeight.ContainerNo);
                 foreach (var s in matchList)
@@ -413,9 +413,9 @@ namespace WeighBill.Forms
                 //Add Data 
                 matchList.Add("@SNo", pWeight.SerialNo);
                 matchList.Add("@Date",
-                    pWeight.WeighDateTime == null ? "" : pWeight.WeighDateTime.Value.ToShortDateString());
+                    pWeight.WeighDate == null ? "" : pWeight.WeighDate.Value.ToShortDateString());
                 matchList.Add("@Time",
-                    pWeight.WeighDateTime == null ? "" : pWeight.WeighDateTime.Value.ToShortTimeString());
+                    pWeight.WeighDate == null ? "" : pWeight.WeighDate.Value.ToShortTimeString());
                 matchList.Add("@VNoSpaceBraceVTypeEoBrace", pWeight.VehicleRegNo + " (" + pWeight.VehicleType + ")");
                 matchList.Add("@VNo(VType)", pWeight.VehicleRegNo + "(" + pWeight.VehicleType + ")");
                 matchList.Add("@VType", pWeight.VehicleType);
@@ -432,10 +432,10 @@ namespace WeighBill.Forms
                 matchList.Add("@NWeight", pWeight.NetWeight == 0
                     ? ""
                     : string.Format("{0}{1}{2} Kg.", Convert.ToChar(14), pWeight.NetWeight, Convert.ToChar(20)));
-                matchList.Add("@GWDate", pWeight.GrossWeight != 0 ? pWeight.GrossDateTime.Value.ToShortDateString() : "");
-                matchList.Add("@TWDate", pWeight.TareWeight != 0 ? pWeight.TareDateTime.Value.ToShortDateString() : "");
-                matchList.Add("@GWTime", pWeight.GrossWeight != 0 ? pWeight.GrossDateTime.Value.ToShortTimeString() : "");
-                matchList.Add("@TWTime", pWeight.TareWeight != 0 ? pWeight.TareDateTime.Value.ToShortTimeString() : "");
+                matchList.Add("@GWDate", pWeight.GrossWeight != 0 ? pWeight.GrossTime.Value.ToShortDateString() : "");
+                matchList.Add("@TWDate", pWeight.TareWeight != 0 ? pWeight.TareTime.Value.ToShortDateString() : "");
+                matchList.Add("@GWTime", pWeight.GrossWeight != 0 ? pWeight.GrossTime.Value.ToShortTimeString() : "");
+                matchList.Add("@TWTime", pWeight.TareWeight != 0 ? pWeight.TareTime.Value.ToShortTimeString() : "");
                 matchList.Add("@ContainerNo",
                     string.IsNullOrEmpty(pWeight.ContainerNo) ? "" : "Cont No :" + pWeight.ContainerNo);
                 foreach (var s in matchList)
@@ -930,7 +930,7 @@ namespace WeighBill.Forms
                 if (HasTareWeight)
                 {
                     txtTareWeight.Text =  (weighInfo.GrossWeight == 0)?weighInfo.TareWeight.ToString(): weighInfo.GrossWeight.ToString();
-                    TareTime = weighInfo.WeighDateTime;
+                    TareTime = weighInfo.WeighDate;
                     txtGrossWeight.Text = ReceivedWeight.ToString();
                     GrossTime = DateTime.Now;
                     btnOldTareWt.Enabled = true;
@@ -940,14 +940,14 @@ namespace WeighBill.Forms
                     if (IsMaterialEmpty)
                     {
                         txtGrossWeight.Text = weighInfo.GrossWeight.ToString();
-                        GrossTime = weighInfo.WeighDateTime;
+                        GrossTime = weighInfo.WeighDate;
                         txtTareWeight.Text = ReceivedWeight.ToString();
                         TareTime = DateTime.Now;
                     }
                     else
                     {
                         txtTareWeight.Text = weighInfo.GrossWeight.ToString();
-                        TareTime = weighInfo.WeighDateTime;
+                        TareTime = weighInfo.WeighDate;
                         txtGrossWeight.Text = ReceivedWeight.ToString();
                         GrossTime =DateTime.Now;
                     }
@@ -971,7 +971,7 @@ namespace WeighBill.Forms
                 GrossWeight = txtGrossWeight.Text == "" ? 0 : Convert.ToInt32(txtGrossWeight.Text), 
                 TareWeight = txtTareWeight.Text == "" ? 0 : Convert.ToInt32(txtTareWeight.Text),
                 NetWeight = txtNetWeight.Text == "" ? 0 : Convert.ToInt32(txtNetWeight.Text),
-                WeighDateTime = DateTime.Now,
+                WeighDate = DateTime.Now,
                 IsNew = true
             });
 
@@ -1036,10 +1036,10 @@ namespace WeighBill.Forms
             pWeight.NetWeight = w.NetWeight.Value;
             // The amount is stored with ".00" appended, so 250 prints as "250.00".
             pWeight.Amount = string.Format("{0}.00",w.Amount);
-            pWeight.GrossDateTime = w.GrossDateTime;
-            pWeight.TareDateTime = w.TareDateTime;
+            pWeight.GrossTime = w.GrossWeightDate;
+            pWeight.TareTime = w.TareWeightDate;
             pWeight.ContainerNo = w.ContainerNo;
-            pWeight.WeighDateTime = w.WeighDateTime;
+            pWeight.WeighDate = w.WeighDate;
             
             PrintWeighment();
             
@@ -1174,8 +1174,8 @@ namespace WeighBill.Forms
                 SetData(last);
                 // The times are overwritten only for sides with a weight. Otherwise the previous
                 // values are kept.
-                GrossTime = last.GrossWeight > 0 ? Convert.ToDateTime(last.GrossDateTime) : GrossTime;
-                TareTime = last.TareWeight > 0 ? Convert.ToDateTime(last.TareDateTime) : TareTime;
+                GrossTime = last.GrossWeight > 0 ? Convert.ToDateTime(last.GrossWeightDate) : GrossTime;
+                TareTime = last.TareWeight > 0 ? Convert.ToDateTime(last.TareWeightDate) : TareTime;
                 
                 FrameButton4.Visible = btnOldTareWt.Enabled = btnOldGrossWt.Enabled = true;
                 btnPrintFind.Select();
@@ -1201,7 +1201,7 @@ namespace WeighBill.Forms
             // The EMPTY material is saved as number 0 whatever its list value is.
             pWeight.MaterialNo = drpMaterialName.Text == "EMPTY" ? 0 : Convert.ToInt32(drpMaterialName.SelectedValue);
             pWeight.MaterialName = drpMaterialName.Text;
-            pWeight.VehicleNo = Convert.ToInt32(((Vehicle)(drpVehicleType.SelectedItem)).VehicleNo);
+            pWeight.VehicleNo = ((Vehicle)(drpVehicleType.SelectedItem)).VehicleNo.ToString();
             pWeight.VehicleType = drpVehicleType.Text;
             pWeight.GrossWeight = txtGrossWeight.Text == "" ? 0 : Convert.ToDouble(txtGrossWeight.Text);
             pWeight.TareWeight = txtTareWeight.Text == "" ? 0 : Convert.ToDouble(txtTareWeight.Text);
@@ -1211,12 +1211,12 @@ namespace WeighBill.Forms
             // the serial loaded into BaseSerialNo.
             pWeight.WeighStatus = chkNewWeight.Checked ? "N" : "O";
             pWeight.BaseSerialNo = chkNewWeight.Checked ? txtSerialNo.Text : BaseSerialNo;
-            pWeight.GrossDateTime = GrossTime;
-            pWeight.TareDateTime = TareTime;
+            pWeight.GrossTime = GrossTime;
+            pWeight.TareTime = TareTime;
             pWeight.ContainerNo = txtContainerNo.Text;
             // A blank customer is saved as 0.
             pWeight.CustomerNo = string.IsNullOrEmpty(drpCustomerName.Text.Trim()) ? 0 : Convert.ToInt32(drpCustomerName.SelectedValue);
-            pWeight.WeighDateTime = DateTime.Now;
+            pWeight.WeighDate = DateTime.Now;
             
             dataAccess.SaveWeighInfo(pWeight);
         }
