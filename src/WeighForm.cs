@@ -297,7 +297,7 @@ namespace WeighBill
                     // The form fields take the most recent weighing in the chain. Zero weights are
                     // shown as blank.
                     var wiLast = GridData.LastOrDefault();
-                    drpVehicleType.SelectedItem = Vehicles.Select(x => x.VehicleNo == wiLast.VehicleNo);
+                    drpVehicleType.SelectedItem = Vehicles.FirstOrDefault(x => x.VehicleNo == wiLast.VehicleNo);
                     drpMaterialName.SelectedValue = wiLast.MaterialNo;
                     txtContainerNo.Text = !string.IsNullOrEmpty(wiLast.ContainerNo) ? wiLast.ContainerNo : "";
                     FrameContainer.Visible = (!string.IsNullOrEmpty(wiLast.ContainerNo));
@@ -788,7 +788,7 @@ namespace WeighBill
                 txtVehicleRegNo.Text = weightInfo.VehicleRegNo;
                 txtAmount.Text = weightInfo.Amount.ToString();
                 chkNewWeight.Checked = weightInfo.WeighStatus == "N";
-                drpVehicleType.SelectedItem = Vehicles.Select(x => x.VehicleNo == weightInfo.VehicleNo);
+                drpVehicleType.SelectedItem = Vehicles.FirstOrDefault(x => x.VehicleNo == weightInfo.VehicleNo);
                 drpMaterialName.SelectedValue = weightInfo.MaterialNo;
                 drpCustomerName.SelectedValue = weightInfo.CustomerCode;
                 FrameContainer.Visible = !string.IsNullOrEmpty(weightInfo.ContainerNo);

@@ -564,7 +564,7 @@ namespace WeighBill.Forms
                 {
                     WeighInfo f = GridData.First();
                     WeighInfo l = GridData.Last();
-                    drpVehicleType.SelectedItem = Vehicles.Select(x => x.VehicleNo == f.VehicleNo);
+                    drpVehicleType.SelectedItem = Vehicles.FirstOrDefault(x => x.VehicleNo == f.VehicleNo);
                     drpMaterialName.SelectedValue = l.MaterialNo;
                     txtContainerNo.Text = string.IsNullOrEmpty(l.ContainerNo) ? "" : l.ContainerNo;
                     FrameContainer.Visible = !string.IsNullOrEmpty(txtContainerNo.Text);
@@ -1138,7 +1138,7 @@ namespace WeighBill.Forms
                 txtVehicleRegNo.Text = w.VehicleRegNo;
                 txtAmount.Text = w.Amount.ToString();
                 chkNewWeight.Checked = w.WeighStatus == "N";
-                drpVehicleType.SelectedItem = Vehicles.Select(x => x.VehicleNo == w.VehicleNo);
+                drpVehicleType.SelectedItem = Vehicles.FirstOrDefault(x => x.VehicleNo == w.VehicleNo);
                 drpMaterialName.SelectedValue = w.MaterialNo;
                 drpCustomerName.SelectedValue = w.CustomerCode;
                 FrameContainer.Visible = !string.IsNullOrEmpty(w.ContainerNo);
