@@ -364,7 +364,7 @@ namespace WeighBill.Data
 
         /// <summary>
         /// weighttype 2 selects gross weight and gross date; any other value selects tare. A null
-        /// in the chosen column throws on conversion or cast.
+        /// date, as on a first weighing that has no tare, is left null.
         /// </summary>
         public List<OldWeight> GetOldWeights(string vehicleregno, int weighttype)
         {
@@ -387,8 +387,8 @@ namespace WeighBill.Data
                         ? Convert.ToInt32(weight["GrossWeight"])
                         : Convert.ToInt32(weight["TareWeight"]),
                         WeighDate = weighttype == 2
-                        ? (DateTime)weight["GrossWeightDate"]
-                        : (DateTime)weight["TareWeightDate"],
+                        ? weight["GrossWeightDate"] as DateTime?
+                        : weight["TareWeightDate"] as DateTime?,
                     });
                 }
                 return oldWeights;
