@@ -1,4 +1,4 @@
-using System.Reflection;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -6,12 +6,6 @@ namespace WeighBill.Tests
 {
     public class WeighFormTests
     {
-        static object Field(object form, string name) =>
-            form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-
-        static void Call(object form, string name, params object[] args) =>
-            form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
-
         [Theory]
         [InlineData("A00041", "A00042")]
         [InlineData("B19999", "B20000")]
@@ -19,12 +13,23 @@ namespace WeighBill.Tests
         [InlineData("Z20000", "A00001")]
         public void NextSerialNumberCountsOnAndRollsTheLetterAt20000(string current, string next)
         {
-            using (var form = new WeighForm())
-            {
-                ((TextBox)Field(form, "txtSerialNo")).Text = current;
-                Call(form, "SetNewSerialNumber");
-                Assert.Equal(next, Field(form, "NewSrNo"));
-            }
+            var form = Ui.Main;
+            Ui.Run(() => Ui.Get<TextBox>(form, "txtSerialNo").Text = current);
+            Ui.Call(form, "SetNewSerialNumber");
+            Assert.Equal(next, Ui.Get<string>(form, "NewSrNo"));
+        }
+
+        [Fact]
+        public void StartFillsVehicleTypeMaterialAndCustomerFromTheDatabase()
+        {
+            var form = Ui.Main;
+            Assert.Equal(new[] { "LORRY", "TRUCK", "TRACTOR" },
+                Ui.Run(() => Ui.Get<ComboBox>(form, "drpVehicleType").Items.Cast<object>()
+                    .Select(Ui.Get<ComboBox>(form, "drpVehicleType").GetItemText).ToArray()));
+            Assert.Equal(new[] { "EMPTY", "SAND", "GRAVEL", "CEMENT" },
+                Ui.Run(() => Ui.Get<ComboBox>(form, "drpMaterialName").Items.Cast<object>()
+                    .Select(Ui.Get<ComboBox>(form, "drpMaterialName").GetItemText).ToArray()));
+            Assert.Equal(2, Ui.Run(() => Ui.Get<ComboBox>(form, "drpCustomerName").Items.Count));
         }
     }
 }
