@@ -328,6 +328,7 @@ namespace WeighBill
         private void btnFind_Click(object sender, EventArgs e)
         {
             FrameFind.Visible = btnFindClicked = OnSearchResultClick = true;
+            FrameFind.BringToFront();
             txtFindVehRegNo.Text = "";
             txtFindVehRegNo.Select();
             FrameButton1.Enabled = FrameContainer.Visible = false;
@@ -523,9 +524,9 @@ namespace WeighBill
             // weight cells are refreshed to match.
             if (!btnFindClicked)
             {
-                gvWeighment.Rows[gvWeighment.RowCount - 1].Cells[2].Value = txtGrossWeight.Text;
-                gvWeighment.Rows[gvWeighment.RowCount - 1].Cells[3].Value = txtTareWeight.Text;
-                gvWeighment.Rows[gvWeighment.RowCount - 1].Cells[4].Value = txtNetWeight.Text;
+                gvWeighment.Rows[gvWeighment.RowCount - 1].Cells[2].Value = txtGrossWeight.Text == "" ? 0 : Convert.ToInt32(txtGrossWeight.Text);
+                gvWeighment.Rows[gvWeighment.RowCount - 1].Cells[3].Value = txtTareWeight.Text == "" ? 0 : Convert.ToInt32(txtTareWeight.Text);
+                gvWeighment.Rows[gvWeighment.RowCount - 1].Cells[4].Value = txtNetWeight.Text == "" ? 0 : Convert.ToInt32(txtNetWeight.Text);
                 FrameMain.Enabled = Framebutton2.Enabled = FrameButton4.Enabled = true;
                 btnSave.Select();
             }
@@ -699,6 +700,7 @@ namespace WeighBill
                 FrameButton3.Enabled = false;
             btnOldWeightProceed.Enabled = FrameMain.Enabled = FrameButton4.Enabled = false;
             FrameOldWt.Visible = true;
+            FrameOldWt.BringToFront();
             AcceptButton = btnOldWeightProceed;
             CancelButton = btnOldWeightCancel;
             ListOldWeight.Select();
