@@ -1,8 +1,12 @@
 using System;
+using System.ComponentModel;
 using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -19,9 +23,20 @@ namespace WeighBill.Tests
     {
         public static readonly WeighForm Main = Start();
 
+        /// <summary>The weight the test's scale, on the program's scale address, sends.</summary>
+        static volatile string weight = "0";
+
         static WeighForm Start()
         {
             ResetDatabase();
+            var scale = new TcpListener(IPAddress.Parse(WeighForm.ipAddress), WeighForm.port);
+            scale.Start();
+            new Thread(() =>
+            {
+                while (true)
+                    using (TcpClient client = scale.AcceptTcpClient())
+                        client.GetStream().Write(Encoding.UTF8.GetBytes(weight), 0, weight.Length);
+            }) { IsBackground = true }.Start();
             WeighForm form = null;
             var shown = new ManualResetEventSlim();
             var thread = new Thread(() =>
@@ -33,12 +48,49 @@ namespace WeighBill.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             shown.Wait();
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => Stop(form);
             return form;
+        }
+
+        /// <summary>At the end of the run: the worker loop is cancelled, then the window exits.</summary>
+        static void Stop(WeighForm form)
+        {
+            var worker = Get<BackgroundWorker>(form, "worker");
+            Run(() => worker.CancelAsync());
+            while (Run(() => worker.IsBusy))
+                Thread.Sleep(20);
+            Click(form, "btnExit");
         }
 
         /// <summary>Deletes the database; the OLE DB stand-in builds it again from WeighBill.sql.</summary>
         public static void ResetDatabase() =>
             File.Delete(Path.Combine(AppContext.BaseDirectory, ConfigurationManager.AppSettings["AccessDB"]));
+
+        /// <summary>Puts a weight on the scale and waits until the main window shows it live.</summary>
+        public static void Weigh(int kg)
+        {
+            weight = kg.ToString();
+            for (int i = 0; i < 100 && Run(() => Get<Label>(Main, "LabelWeightReceived").Text) != weight; i++)
+                Thread.Sleep(50);
+            Assert.Equal(weight, Run(() => Get<Label>(Main, "LabelWeightReceived").Text));
+        }
+
+        static string PrintedFolder => Path.Combine(AppContext.BaseDirectory, "printed");
+
+        public static void ClearPrinted()
+        {
+            if (Directory.Exists(PrintedFolder))
+                Directory.Delete(PrintedFolder, true);
+        }
+
+        /// <summary>The text of the one slip the printer stand-in has printed since ClearPrinted.</summary>
+        public static string Printed()
+        {
+            for (int i = 0; i < 100 && !(Directory.Exists(PrintedFolder) && Directory.GetFiles(PrintedFolder).Any()); i++)
+                Thread.Sleep(50);
+            Thread.Sleep(100);
+            return File.ReadAllText(Directory.GetFiles(PrintedFolder).Single());
+        }
 
         public static T Run<T>(Func<T> action) => (T)Main.Invoke(action);
 
@@ -51,15 +103,25 @@ namespace WeighBill.Tests
         public static void Call(object owner, string method, params object[] args) => Run(() =>
             owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args));
 
-        public static void Click(object owner, string button) => Run(() => Get<Button>(owner, button).PerformClick());
+        /// <summary>Clicks a control: a button as PerformClick does, which a hidden or disabled one ignores.</summary>
+        public static void Click(object owner, string control) => Run(() => Press(Get<Control>(owner, control)));
+
+        static void Press(Control control)
+        {
+            if (control is Button button)
+                button.PerformClick();
+            else
+                control.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(control, new object[] { EventArgs.Empty });
+        }
 
         /// <summary>
         /// Clicks a button whose handler shows message boxes, answers each in turn and returns their
         /// texts.
         /// </summary>
-        public static string[] ClickAndAnswer(object owner, string button, params DialogResult[] answers)
+        public static string[] ClickAndAnswer(object owner, string control, params DialogResult[] answers)
         {
-            IAsyncResult click = Main.BeginInvoke(new Action(() => Get<Button>(owner, button).PerformClick()));
+            IAsyncResult click = Main.BeginInvoke(new Action(() => Press(Get<Control>(owner, control))));
             var texts = new string[answers.Length];
             Form box = null;
             for (int n = 0; n < answers.Length; n++)
