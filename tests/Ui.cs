@@ -17,7 +17,8 @@ namespace WeighBill.Tests
 {
     /// <summary>
     /// One UI thread with a message loop for the whole run, as Program.Main gives the program, with
-    /// the main window shown on it. The window is never closed: its worker loop keeps calling Invoke.
+    /// the main window shown on it. The window stays open until the run ends, since its worker loop
+    /// keeps calling Invoke on it.
     /// </summary>
     static class Ui
     {
