@@ -11,8 +11,9 @@ namespace WeighBill.Tests
 
         public DataAccessTests() => Ui.ResetDatabase();
 
-        void Save(string serial, string next, string status, string baseSerial, double gross, double tare, DateTime? tareTime = null) =>
-            data.SaveWeighInfo(new SaveWeight
+        /// <summary>Stores a weighment of KA01AB1234 (SAND, TRUCK, amount 120, customer 2).</summary>
+        internal static void Save(string serial, string next, string status, string baseSerial, double gross, double tare, DateTime? tareTime = null) =>
+            new DataAccess().SaveWeighInfo(new SaveWeight
             {
                 NewSerialNo = next, SerialNo = serial, VehicleRegNo = "KA01AB1234", MaterialName = "1", VehicleNo = "2",
                 GrossWeight = gross, TareWeight = tare, NetWeight = tare == 0 ? 0 : gross - tare, Amount = "120",

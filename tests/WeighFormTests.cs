@@ -36,14 +36,6 @@ namespace WeighBill.Tests
             Ui.Run(() => Control<ComboBox>("drpMaterialName").SelectedValue = material);
         }
 
-        void SaveFirstWeighing(string serial, double gross, double tare) =>
-            data.SaveWeighInfo(new SaveWeight
-            {
-                NewSerialNo = "A00002", SerialNo = serial, VehicleRegNo = "KA01AB1234", MaterialName = "1", VehicleNo = "1",
-                GrossWeight = gross, TareWeight = tare, NetWeight = tare == 0 ? 0 : gross - tare, Amount = "80", WeighStatus = tare == 0 ? "N" : "O", BaseSerialNo = serial,
-                ContainerNo = "", GrossTime = DateTime.Now, TareTime = tare == 0 ? (DateTime?)null : DateTime.Now
-            });
-
         DataRow[] Rows(string table) => data.SelectRecordsFromDB("select * from " + table + " order by srno").Rows.Cast<DataRow>().ToArray();
 
         [Theory]
@@ -104,7 +96,7 @@ namespace WeighBill.Tests
             Assert.True(Ui.Run(() => Control<CheckBox>("chkNewWeight").Checked));
             Ui.Click(form, "btnCancelAdd");
 
-            SaveFirstWeighing("A00001", 15000, 0);
+            DataAccessTests.Save("A00001", "A00002", "N", "A00001", 15000, 0);
             Ui.Weigh(6000);
             Add("KA01AB1234", 0);
             Assert.False(Ui.Run(() => Control<CheckBox>("chkNewWeight").Checked));
@@ -132,7 +124,7 @@ namespace WeighBill.Tests
         [Fact]
         public void OldTareWeightGoesIntoTareAndTheNetIsRecomputed()
         {
-            SaveFirstWeighing("A00001", 15000, 6000);
+            DataAccessTests.Save("A00001", "A00002", "O", "A00001", 15000, 6000, DateTime.Now);
             Ui.Weigh(16000);
             Add("KA01AB1234", 1);
             Ui.Click(form, "btnReceiveWeight");
@@ -156,8 +148,8 @@ namespace WeighBill.Tests
             Assert.Equal("No Matching Records found for the given Registration No",
                 Ui.ClickAndAnswer(form, "btnFindProceed", DialogResult.OK).Single());
 
-            SaveFirstWeighing("A00001", 15000, 0);
-            SaveFirstWeighing("A00002", 15000, 6000);
+            DataAccessTests.Save("A00001", "A00002", "N", "A00001", 15000, 0);
+            DataAccessTests.Save("A00002", "A00003", "O", "A00002", 15000, 6000, DateTime.Now);
             Ui.Click(form, "btnFind");
             Ui.Run(() => Control<TextBox>("txtFindVehRegNo").Text = "KA01AB1234");
             Ui.Click(form, "btnFindProceed");
