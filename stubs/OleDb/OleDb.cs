@@ -54,13 +54,8 @@ namespace System.Data.OleDb
 
     public class OleDbParameter
     {
-        public OleDbParameter(string name, object value)
-        {
-            ParameterName = name;
-            Value = value;
-        }
-
-        public string ParameterName { get; }
+        /// <summary>The name is not kept: markers are bound by position.</summary>
+        public OleDbParameter(string name, object value) { Value = value; }
 
         public object Value { get; }
     }
