@@ -67,7 +67,10 @@ namespace WeighBill.Tests
         public static void ResetDatabase() =>
             File.Delete(Path.Combine(AppContext.BaseDirectory, ConfigurationManager.AppSettings["AccessDB"]));
 
-        /// <summary>Puts a weight on the scale and waits until the main window shows it live.</summary>
+        /// <summary>
+        /// Puts a weight on the scale and waits until the main window shows it live. Add clears the
+        /// reading, so a test weighs after Add.
+        /// </summary>
         public static void Weigh(int kg)
         {
             weight = kg.ToString();

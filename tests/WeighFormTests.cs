@@ -69,9 +69,9 @@ namespace WeighBill.Tests
         [Fact]
         public void NewWeighmentIsSavedWithTheNextSerialAndItsSlipPrinted()
         {
-            Ui.Weigh(15000);
             Add("KA01AB1234", 1);
             Assert.Equal(("A00001", "80"), (Text("txtSerialNo"), Text("txtAmount")));
+            Ui.Weigh(15000);
             Ui.Click(form, "btnReceiveWeight");
             Assert.Equal(("15000", ""), (Text("txtGrossWeight"), Text("txtTareWeight")));
             Ui.Click(form, "btnSave");
@@ -97,10 +97,10 @@ namespace WeighBill.Tests
             Ui.Click(form, "btnCancelAdd");
 
             DataAccessTests.Save("A00001", "A00002", "N", "A00001", 15000, 0);
-            Ui.Weigh(6000);
             Add("KA01AB1234", 0);
             Assert.False(Ui.Run(() => Control<CheckBox>("chkNewWeight").Checked));
             Assert.Equal(1, Ui.Run(() => Control<DataGridView>("gvWeighment").RowCount));
+            Ui.Weigh(6000);
             Ui.Click(form, "btnReceiveWeight");
             Assert.Equal(("15000", "6000", "9000"), (Text("txtGrossWeight"), Text("txtTareWeight"), Text("txtNetWeight")));
             Ui.Click(form, "btnSave");
@@ -125,8 +125,8 @@ namespace WeighBill.Tests
         public void OldTareWeightGoesIntoTareAndTheNetIsRecomputed()
         {
             DataAccessTests.Save("A00001", "A00002", "O", "A00001", 15000, 6000, DateTime.Now);
-            Ui.Weigh(16000);
             Add("KA01AB1234", 1);
+            Ui.Weigh(16000);
             Ui.Click(form, "btnReceiveWeight");
             Ui.Click(form, "btnOldTareWt");
             Assert.Equal(0, Ui.Run(() => form.Controls.GetChildIndex(Control<GroupBox>("FrameOldWt"))));
@@ -166,8 +166,8 @@ namespace WeighBill.Tests
         [Fact]
         public void PrintWithoutSavingPrintsTheSlipAndStoresNothing()
         {
-            Ui.Weigh(15000);
             Add("KA01AB1234", 2);
+            Ui.Weigh(15000);
             Ui.Click(form, "btnReceiveWeight");
             Ui.Click(form, "btnPrintUnique");
 
