@@ -49,18 +49,27 @@ namespace WeighBill.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             shown.Wait();
-            AppDomain.CurrentDomain.DomainUnload += (s, e) => Stop(form);
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => Stop(form, thread);
             return form;
         }
 
-        /// <summary>At the end of the run: the worker loop is cancelled, then the window exits.</summary>
-        static void Stop(WeighForm form)
+        /// <summary>Back to the start screen, whatever a test left open: hidden buttons do nothing.</summary>
+        public static void Home()
         {
-            var worker = Get<BackgroundWorker>(form, "worker");
-            Run(() => worker.CancelAsync());
-            while (Run(() => worker.IsBusy))
-                Thread.Sleep(20);
+            foreach (var button in new[] { "btnOldWeightCancel", "btnFindCancel", "btnReminderOk", "btnCancelAdd", "btnBack" })
+                Click(Main, button);
+        }
+
+        /// <summary>At the end of the run the window exits through its own Exit button, which has to end the worker loop and the UI thread.</summary>
+        static void Stop(WeighForm form, Thread thread)
+        {
+            Home();
             Click(form, "btnExit");
+            if (Get<BackgroundWorker>(form, "worker").IsBusy || !thread.Join(10000))
+            {
+                Console.Error.WriteLine("Exit left the worker loop or the window running");
+                Environment.Exit(1);
+            }
         }
 
         /// <summary>Deletes the database; the OLE DB stand-in builds it again from WeighBill.sql.</summary>

@@ -18,9 +18,7 @@ namespace WeighBill.Tests
         {
             Ui.ResetDatabase();
             Ui.ClearPrinted();
-            // Back to the start screen, whatever a failed test left open: hidden buttons do nothing.
-            foreach (var button in new[] { "btnOldWeightCancel", "btnFindCancel", "btnReminderOk", "btnCancelAdd", "btnBack" })
-                Ui.Click(form, button);
+            Ui.Home();
         }
 
         T Control<T>(string name) => Ui.Get<T>(form, name);
