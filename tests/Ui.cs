@@ -17,8 +17,8 @@ namespace WeighBill.Tests
 {
     /// <summary>
     /// One UI thread with a message loop for the whole run, as Program.Main gives the program, with
-    /// the main window shown on it. The window stays open until the run ends, since its worker loop
-    /// keeps calling Invoke on it.
+    /// the main window shown on it. The window stays open for the whole run and closes through its
+    /// own Exit button at the end.
     /// </summary>
     static class Ui
     {
@@ -49,7 +49,7 @@ namespace WeighBill.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             shown.Wait();
-            AppDomain.CurrentDomain.DomainUnload += (s, e) => Stop(form, thread);
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => Stop(thread);
             return form;
         }
 
@@ -61,11 +61,11 @@ namespace WeighBill.Tests
         }
 
         /// <summary>At the end of the run the window exits through its own Exit button, which has to end the worker loop and the UI thread.</summary>
-        static void Stop(WeighForm form, Thread thread)
+        static void Stop(Thread thread)
         {
             Home();
-            Click(form, "btnExit");
-            if (Get<BackgroundWorker>(form, "worker").IsBusy || !thread.Join(10000))
+            Click(Main, "btnExit");
+            if (Get<BackgroundWorker>(Main, "worker").IsBusy || !thread.Join(10000))
             {
                 Console.Error.WriteLine("Exit left the worker loop or the window running");
                 Environment.Exit(1);
