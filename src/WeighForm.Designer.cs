@@ -873,6 +873,7 @@ namespace WeighBill
             this.Name = "WeighForm";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Load += new System.EventHandler(this.Form1_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.WeighForm_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.gvWeighment)).EndInit();
             this.FrameContainer.ResumeLayout(false);
             this.FrameContainer.PerformLayout();

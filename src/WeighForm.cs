@@ -83,7 +83,7 @@ namespace WeighBill
         TcpListener tcpListener = null;
         bool IsConneting = false;
         /// <summary>
-        /// Runs until Exit cancels it. Each pass starts a scale read if none is running,
+        /// Runs until the window closes. Each pass starts a scale read if none is running,
         /// then refreshes the clock and the live weight. Controls are only touched through Invoke
         /// because this runs off the UI thread.
         /// </summary>
@@ -323,10 +323,13 @@ namespace WeighBill
         {
             if (tcpListener != null)
                 tcpListener.Stop();
+            this.Close();
+        }
+        private void WeighForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
             worker.CancelAsync();
             while (worker.IsBusy)
                 Application.DoEvents();
-            this.Close();
         }
         private void btnFind_Click(object sender, EventArgs e)
         {
