@@ -844,7 +844,7 @@ namespace WeighBill
             AcceptButton = CancelButton = null;
         }
         /// <summary>
-        /// The EMPTY material is stored as "0". A new weighing starts its own chain with its own
+        /// The EMPTY material is stored as 0. A new weighing starts its own chain with its own
         /// serial, while a repeat keeps the base serial loaded earlier. When no customer is chosen,
         /// 0 is stored.
         /// </summary>
@@ -856,7 +856,7 @@ namespace WeighBill
                     NewSerialNo = NewSrNo,
                     SerialNo = txtSerialNo.Text,
                     VehicleRegNo = txtVehicleRegNo.Text,
-                    MaterialName = (drpMaterialName.Text == "EMPTY") ? "0" : drpMaterialName.SelectedValue.ToString(),
+                    MaterialNo = (drpMaterialName.Text == "EMPTY") ? 0 : Convert.ToInt32(drpMaterialName.SelectedValue),
                     VehicleNo = ((Vehicle)drpVehicleType.SelectedItem).VehicleNo.ToString(),
                     GrossWeight = txtGrossWeight.Text == "" ? 0 : Convert.ToDouble(txtGrossWeight.Text),
                     TareWeight = txtTareWeight.Text == "" ? 0 : Convert.ToDouble(txtTareWeight.Text),

@@ -11,11 +11,11 @@ namespace WeighBill.Tests
 
         public DataAccessTests() => Ui.ResetDatabase();
 
-        /// <summary>Stores a weighment of KA01AB1234 (SAND, TRUCK, amount 120, customer 2).</summary>
+        /// <summary>Stores a weighment of KA01AB1234 (SAND by number and name, TRUCK, amount 120, customer 2).</summary>
         internal static void Save(string serial, string next, string status, string baseSerial, double gross, double tare, DateTime? tareTime = null) =>
             new DataAccess().SaveWeighInfo(new SaveWeight
             {
-                NewSerialNo = next, SerialNo = serial, VehicleRegNo = "KA01AB1234", MaterialName = "1", VehicleNo = "2",
+                NewSerialNo = next, SerialNo = serial, VehicleRegNo = "KA01AB1234", MaterialNo = 1, MaterialName = "SAND", VehicleNo = "2",
                 GrossWeight = gross, TareWeight = tare, NetWeight = tare == 0 ? 0 : gross - tare, Amount = "120",
                 WeighStatus = status, BaseSerialNo = baseSerial, ContainerNo = "", GrossTime = DateTime.Now,
                 TareTime = tareTime, CustomerNo = 2

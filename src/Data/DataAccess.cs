@@ -94,7 +94,7 @@ namespace WeighBill.Data
                         TareWeight = wm["TareWeight"].ToString() == "" ? 0 : Convert.ToInt32(wm["TareWeight"]),
                         NetWeight = wm["NetWeight"].ToString() == "" ? 0 : Convert.ToInt32(wm["NetWeight"]),
                         WeighDate = (DateTime)wm["WeighDate"],
-                        Amount = Convert.ToInt16(wm["Amount"]),
+                        Amount = Convert.ToInt32(wm["Amount"]),
                         WeighStatus = wm["WeighStatus"].ToString(),
                         VehicleName = wm["VehicleName"].ToString(),
                         ContainerNo = wm["ContainerNo"].ToString()
@@ -257,7 +257,7 @@ namespace WeighBill.Data
                         TareWeight = wm["TareWeight"].ToString() == "" ? 0 : Convert.ToInt32(wm["TareWeight"]),
                         NetWeight = wm["NetWeight"].ToString() == "" ? 0 : Convert.ToInt32(wm["NetWeight"]),
                         WeighDate = (DateTime)wm["WeighDate"],
-                        Amount = Convert.ToInt16(wm["Amount"]),
+                        Amount = Convert.ToInt32(wm["Amount"]),
                         WeighStatus = wm["WeighStatus"].ToString(),
                         VehicleNo = Convert.ToInt32(wm["VehicleNo"]),
                         ContainerNo = wm["ContainerNo"].ToString()
@@ -427,8 +427,7 @@ namespace WeighBill.Data
                             sqlSaveData1.CommandType = System.Data.CommandType.Text;
                             sqlSaveData1.Parameters.Add(new OleDbParameter("@srno", weight.SerialNo));
                             sqlSaveData1.Parameters.Add(new OleDbParameter("@vehicleregno", weight.VehicleRegNo));
-                            // MaterialName is written to the matno column.
-                            sqlSaveData1.Parameters.Add(new OleDbParameter("@matno", weight.MaterialName));
+                            sqlSaveData1.Parameters.Add(new OleDbParameter("@matno", weight.MaterialNo));
                             sqlSaveData1.Parameters.Add(new OleDbParameter("@vehno", weight.VehicleNo));
                             sqlSaveData1.Parameters.Add(new OleDbParameter("@grossweight", weight.GrossWeight));
                             sqlSaveData1.Parameters.Add(new OleDbParameter("@tareweight", weight.TareWeight));
