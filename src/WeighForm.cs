@@ -41,10 +41,7 @@ namespace WeighBill
         public static readonly string provider = ConfigurationManager.AppSettings["Provider"];
         public static readonly string database = ConfigurationManager.AppSettings["AccessDB"];
         public static readonly string ipAddress = ConfigurationManager.AppSettings["ipAddress"];
-        /// <summary>
-        /// The port is read as a 16-bit value, so a configured port above 32767 will not convert.
-        /// </summary>
-        public static readonly int port = Convert.ToInt16(ConfigurationManager.AppSettings["port"]);
+        public static readonly int port = Convert.ToInt32(ConfigurationManager.AppSettings["port"]);
         /// <summary>
         /// The database file is taken from the application folder. The Provider setting must carry
         /// its own trailing semicolon, because "Data Source=" is appended directly.
@@ -184,7 +181,7 @@ namespace WeighBill
             sUniqueCaptions.Add("@Weight", txtNetWeight.Text);
             foreach (KeyValuePair<string, string> keyValue in sUniqueCaptions)
             {
-                var matches = Regex.Matches(txt, keyValue.Key);
+                var matches = Regex.Matches(txt, Regex.Escape(keyValue.Key));
                 foreach (Match match in matches)
                 {
                     var lineum = txt.Substring(0, match.Index).LongCount(chr => chr == '\n') + 1;
@@ -242,7 +239,7 @@ namespace WeighBill
             sUniqueCaptions.Add("@Weight", txtNetWeight.Text);
             foreach (KeyValuePair<string, string> keyValue in sUniqueCaptions)
             {
-                var matches = Regex.Matches(txt, keyValue.Key);
+                var matches = Regex.Matches(txt, Regex.Escape(keyValue.Key));
                 foreach (Match match in matches)
                 {
                     var lineum = txt.Substring(0, match.Index).LongCount(chr => chr == '\n') + 1;
@@ -429,12 +426,12 @@ namespace WeighBill
             if (!chkNewWeight.Checked)
             {
                 txtTareWeight.Text = txtNetWeight.Text = "";
-                WeighInfo w = GridData.LastOrDefault();
-                // For a linked weighing, this re-derives which side the earlier reading fills for
-                // the newly chosen material, matching the rules in SetWeight.
+                WeighInfo w = GridData.LastOrDefault(x => x.IsNew == false);
+                // For a linked weighing, this re-derives from the last saved row which side the
+                // earlier reading fills for the newly chosen material, matching SetWeight's rules.
                 txtGrossWeight.Text = ((HasTareWeight || !IsMaterialEmpty) ? "" : w.GrossWeight.ToString());
-                if (HasTareWeight && w.GrossWeight == 0)
-                    txtTareWeight.Text = w.TareWeight.ToString();
+                if (HasTareWeight)
+                    txtTareWeight.Text = w.GrossWeight == 0 ? w.TareWeight.ToString() : w.GrossWeight.ToString();
                 else if (!HasTareWeight && !IsMaterialEmpty)
                     txtTareWeight.Text = w.GrossWeight.ToString();
             }
@@ -520,7 +517,8 @@ namespace WeighBill
                     txtGrossWeight.Text = oldWeight.Weight.ToString();
                     GrossTime = oldWeight.WeighDate;
                 }
-                if (Convert.ToInt32(txtTareWeight.Text) != 0 && Convert.ToInt32(txtGrossWeight.Text) != 0)
+                if (txtTareWeight.Text != "" && txtGrossWeight.Text != ""
+                    && Convert.ToInt32(txtTareWeight.Text) != 0 && Convert.ToInt32(txtGrossWeight.Text) != 0)
                     txtNetWeight.Text = Math.Abs(Convert.ToInt32(txtGrossWeight.Text) - Convert.ToInt32(txtTareWeight.Text)).ToString();
                 else txtNetWeight.Text = "";
             }

@@ -34,6 +34,22 @@ namespace WeighBill.Tests
             Ui.Run(() => Control<ComboBox>("drpMaterialName").SelectedValue = material);
         }
 
+        /// <summary>Prints through the slip template with one more line, using the vehicle placeholder in parentheses.</summary>
+        static string PrintedWithBracedPlaceholder(Action print)
+        {
+            string template = System.IO.Path.Combine(AppContext.BaseDirectory, "Reports", "Weighment.txt"), shipped = System.IO.File.ReadAllText(template);
+            System.IO.File.WriteAllText(template, shipped + "Vehicle      : @VNo(VType)32\n");
+            try
+            {
+                print();
+                return Ui.Printed();
+            }
+            finally
+            {
+                System.IO.File.WriteAllText(template, shipped);
+            }
+        }
+
         DataRow[] Rows(string table) => data.SelectRecordsFromDB("select * from " + table + " order by srno").Rows.Cast<DataRow>().ToArray();
 
         [Theory]
@@ -95,16 +111,22 @@ namespace WeighBill.Tests
             Ui.Click(form, "btnCancelAdd");
 
             DataAccessTests.Save("A00001", "A00002", "N", "A00001", 15000, 0);
-            Add("KA01AB1234", 0);
+            Add("KA01AB1234", 1);
             Assert.False(Ui.Run(() => Control<CheckBox>("chkNewWeight").Checked));
-            Assert.Equal(1, Ui.Run(() => Control<DataGridView>("gvWeighment").RowCount));
+            Assert.Equal(("TRUCK", 1), Ui.Run(() => (Control<ComboBox>("drpVehicleType").Text, Control<DataGridView>("gvWeighment").RowCount)));
             Ui.Weigh(6000);
+            Ui.Click(form, "btnReceiveWeight");
+            Assert.Equal(("6000", "15000", "9000"), (Text("txtGrossWeight"), Text("txtTareWeight"), Text("txtNetWeight")));
+            // EMPTY after the reading: the earlier gross comes back from the saved row, not the reading's row.
+            Ui.Run(() => Control<ComboBox>("drpMaterialName").SelectedValue = 0);
+            Assert.Equal(("15000", ""), (Text("txtGrossWeight"), Text("txtTareWeight")));
             Ui.Click(form, "btnReceiveWeight");
             Assert.Equal(("15000", "6000", "9000"), (Text("txtGrossWeight"), Text("txtTareWeight"), Text("txtNetWeight")));
             Ui.Click(form, "btnSave");
 
             var second = Rows("weighmaster").Last();
-            Assert.Equal(("A00002", "O", "A00001", 9000.0), (second["srno"], second["weighstatus"], second["basesrno"], second["netweight"]));
+            Assert.Equal(("A00002", "O", "A00001", 9000.0, 0, 2),
+                (second["srno"], second["weighstatus"], second["basesrno"], second["netweight"], second["matno"], second["vehno"]));
             Assert.Contains("9000", Ui.Printed());
         }
 
@@ -135,6 +157,18 @@ namespace WeighBill.Tests
             Assert.Equal(("16000", "6000", "10000"), (Text("txtGrossWeight"), Text("txtTareWeight"), Text("txtNetWeight")));
             var row = Ui.Run(() => (WeighInfo)Control<DataGridView>("gvWeighment").Rows[0].DataBoundItem);
             Assert.Equal((16000, 6000, 10000), (row.GrossWeight.Value, row.TareWeight.Value, row.NetWeight.Value));
+
+            // A found tare-only weighing leaves gross blank: the old tare goes in and there is no net.
+            Ui.Click(form, "btnCancelAdd");
+            DataAccessTests.Save("A00002", "A00003", "N", "A00002", 0, 7000, DateTime.Now);
+            Ui.Click(form, "btnFind");
+            Ui.Run(() => Control<TextBox>("txtFindVehRegNo").Text = "KA01AB1234");
+            Ui.Click(form, "btnFindProceed");
+            Ui.Click(form, "btnOldTareWt");
+            Ui.Run(() => Control<ListBox>("ListOldWeight").SelectedIndex = 1);
+            Ui.Call(Control<ListBox>("ListOldWeight"), "OnClick", EventArgs.Empty);
+            Ui.Click(form, "btnOldWeightProceed");
+            Assert.Equal(("", "6000", ""), (Text("txtGrossWeight"), Text("txtTareWeight"), Text("txtNetWeight")));
         }
 
         [Fact]
@@ -157,8 +191,10 @@ namespace WeighBill.Tests
             Ui.Run(() => Control<DataGridView>("gvWeighment").Rows[0].Selected = true);
             Ui.Call(Control<DataGridView>("gvWeighment"), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
             Assert.Equal(("A00001", "15000", ""), (Text("txtSerialNo"), Text("txtGrossWeight"), Text("txtTareWeight")));
-            Ui.Click(form, "btnPrintFind");
-            Assert.Contains("A00001", Ui.Printed());
+            string slip = PrintedWithBracedPlaceholder(() => Ui.Click(form, "btnPrintFind"));
+            Assert.Contains("A00001", slip);
+            Assert.Contains("KA01AB1234 (TRUCK)", slip);
+            Assert.Contains("KA01AB1234(TRUCK)", slip);
         }
 
         [Fact]
@@ -167,9 +203,10 @@ namespace WeighBill.Tests
             Add("KA01AB1234", 2);
             Ui.Weigh(15000);
             Ui.Click(form, "btnReceiveWeight");
-            Ui.Click(form, "btnPrintUnique");
+            string slip = PrintedWithBracedPlaceholder(() => Ui.Click(form, "btnPrintUnique"));
 
-            Assert.Contains("GRAVEL", Ui.Printed());
+            Assert.Contains("GRAVEL", slip);
+            Assert.Contains("KA01AB1234(LORRY)", slip);
             Assert.Empty(Rows("weighmaster"));
         }
 
