@@ -10,6 +10,7 @@ using System.Text.RegularExpressions;
 using System.IO;
 using System.Diagnostics;
 using System.Configuration;
+using System.Globalization;
 using WeighBill.Data;
 using WeighBill.BusinessObjects;
 namespace WeighBill
@@ -116,7 +117,7 @@ namespace WeighBill
         }
         /// <summary>
         /// Connects to the scale at the configured address and port and reads until the scale
-        /// closes the stream. Each chunk read replaces ReceivedWeight, so the last chunk wins.
+        /// closes the stream. Each line read replaces ReceivedWeight, so the last reading wins.
         /// </summary>
         private async void ConnectAndGetData1()
         {
@@ -130,14 +131,14 @@ namespace WeighBill
                     {
                         using (NetworkStream netStream = client.GetStream())
                         {
-                            Byte[] data = new Byte[256];
-                            int readTotal;
-                            while ((readTotal = netStream.Read(data, 0, data.Length)) != 0)
+                            StreamReader reader = new StreamReader(netStream);
+                            string reading;
+                            while ((reading = reader.ReadLine()) != null)
                             {
-                                IsWeightReceived = readTotal > 0;
-                                // The chunk has to be a plain number in the current culture. Any
+                                IsWeightReceived = true;
+                                // One reading a line, a plain number with a '.' decimal point. Any
                                 // other text throws, and the catch below resets the weight to 0.
-                                ReceivedWeight = Convert.ToDouble(Encoding.UTF8.GetString(data, 0, readTotal));
+                                ReceivedWeight = Convert.ToDouble(reading, CultureInfo.InvariantCulture);
                             }
                         }
                         client.Close();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Configuration;
 using System.IO;
@@ -24,8 +25,11 @@ namespace WeighBill.Tests
     {
         public static readonly WeighForm Main = Start();
 
-        /// <summary>The weight the test's scale, on the program's scale address, sends.</summary>
+        /// <summary>The text the test's scale, on the program's scale address, sends; null holds each connection unanswered.</summary>
         static volatile string weight = "0";
+
+        /// <summary>The connections the scale holds unanswered.</summary>
+        public static readonly List<TcpClient> Held = new List<TcpClient>();
 
         static WeighForm Start()
         {
@@ -35,8 +39,16 @@ namespace WeighBill.Tests
             new Thread(() =>
             {
                 while (true)
-                    using (TcpClient client = scale.AcceptTcpClient())
-                        client.GetStream().Write(Encoding.UTF8.GetBytes(weight), 0, weight.Length);
+                {
+                    TcpClient client = scale.AcceptTcpClient();
+                    string sent = weight;
+                    if (sent == null)
+                        lock (Held)
+                            Held.Add(client);
+                    else
+                        using (client)
+                            client.GetStream().Write(Encoding.UTF8.GetBytes(sent), 0, sent.Length);
+                }
             }) { IsBackground = true }.Start();
             WeighForm form = null;
             var shown = new ManualResetEventSlim();
@@ -77,15 +89,29 @@ namespace WeighBill.Tests
             File.Delete(Path.Combine(AppContext.BaseDirectory, ConfigurationManager.AppSettings["AccessDB"]));
 
         /// <summary>
-        /// Puts a weight on the scale and waits until the main window shows it live. Add clears the
-        /// reading, so a test weighs after Add.
+        /// Puts a weight on the scale, sent as the given text or as the number alone, and waits until
+        /// the main window shows it live. Add clears the reading, so a test weighs after Add.
         /// </summary>
-        public static void Weigh(int kg)
+        public static void Weigh(int kg, string sent = null)
         {
-            weight = kg.ToString();
-            for (int i = 0; i < 100 && Run(() => Get<Label>(Main, "LabelWeightReceived").Text) != weight; i++)
+            weight = sent ?? kg.ToString();
+            Release();
+            for (int i = 0; i < 100 && Run(() => Get<Label>(Main, "LabelWeightReceived").Text) != kg.ToString(); i++)
                 Thread.Sleep(50);
-            Assert.Equal(weight, Run(() => Get<Label>(Main, "LabelWeightReceived").Text));
+            Assert.Equal(kg.ToString(), Run(() => Get<Label>(Main, "LabelWeightReceived").Text));
+        }
+
+        /// <summary>From now on the scale holds each connection without an answer, as a slow indicator does.</summary>
+        public static void Hold() => weight = null;
+
+        /// <summary>Closes the connections the scale holds, with no reading sent.</summary>
+        static void Release()
+        {
+            lock (Held)
+            {
+                Held.ForEach(client => client.Close());
+                Held.Clear();
+            }
         }
 
         static string PrintedFolder => Path.Combine(AppContext.BaseDirectory, "printed");

@@ -78,6 +78,7 @@ namespace WeighBill.Tests
         public void LiveWeightFromTheScaleIsShown()
         {
             Ui.Weigh(12345);
+            Ui.Weigh(15000, "14990\r\n15000\r\n");
         }
 
         [Fact]

@@ -9,6 +9,8 @@ using System.Net;
 using System.Text;
 using System.Threading.Tasks;
 using System.Drawing;
+using System.Globalization;
+using System.IO;
 
 namespace WeighBill.Forms
 {
@@ -101,7 +103,7 @@ namespace WeighBill.Forms
         }
 
         /// <summary>
-        /// Opens one connection and reads until the indicator closes it. The last chunk read
+        /// Opens one connection and reads until the indicator closes it. The last line read
         /// becomes ReceivedWeight.
         /// </summary>
         private async void ConnectAndGetData()
@@ -116,18 +118,18 @@ namespace WeighBill.Forms
                     {
                         using (NetworkStream netStream = client.GetStream())
                         {
-                            Byte[] data = new Byte[256];
+                            StreamReader reader = new StreamReader(netStream);
 
-                            int readTotal;
-                            // A return of 0 means the remote side closed the stream, which ends
+                            string reading;
+                            // A null line means the remote side closed the stream, which ends
                             // the loop.
-                            while ((readTotal = netStream.Read(data, 0, data.Length)) != 0)
+                            while ((reading = reader.ReadLine()) != null)
                             {
-                                IsWeightReceived = readTotal > 0;
-                                // Each chunk must be a whole number in the current culture's
-                                // format. A partial or non-numeric chunk throws, and the catch
-                                // below then sets the weight to 0.
-                                ReceivedWeight = Convert.ToDouble(Encoding.UTF8.GetString(data, 0, readTotal));
+                                IsWeightReceived = true;
+                                // Each line is one reading with a '.' decimal point, however the
+                                // reads split or join the lines. A non-numeric line throws, and
+                                // the catch below then sets the weight to 0.
+                                ReceivedWeight = Convert.ToDouble(reading, CultureInfo.InvariantCulture);
                                 Console.WriteLine("Reading data...");
                             }
                         }

@@ -10,6 +10,8 @@ using System.Net.Sockets;
 using System.Net;
 using System.Text;
 using System.Drawing;
+using System.Globalization;
+using System.IO;
 using System.Xml.Serialization;
 
 namespace WeighBill.Forms
@@ -156,7 +158,7 @@ namespace WeighBill.Forms
         }
 
         /// <summary>
-        /// Reads until the indicator closes the connection. ReceivedWeight holds the last chunk
+        /// Reads until the indicator closes the connection. ReceivedWeight holds the last line
         /// parsed.
         /// </summary>
         private async void ConnectAndGetData()
@@ -171,16 +173,16 @@ namespace WeighBill.Forms
                     {
                         using (NetworkStream netStream = client.GetStream())
                         {
-                            Byte[] data = new Byte[256];
+                            StreamReader reader = new StreamReader(netStream);
 
-                            int readTotal;
-                            // A return of 0 means the remote side closed the stream.
-                            while ((readTotal = netStream.Read(data, 0, data.Length)) != 0)
+                            string reading;
+                            // A null line means the remote side closed the stream.
+                            while ((reading = reader.ReadLine()) != null)
                             {
-                                IsWeightReceived = readTotal > 0;
-                                // Each chunk is parsed on its own using the current culture. A
-                                // split or non-numeric value throws and resets the weight to 0.
-                                ReceivedWeight = Convert.ToDouble(Encoding.UTF8.GetString(data, 0, readTotal));
+                                IsWeightReceived = true;
+                                // Each line is one reading with a '.' decimal point. A
+                                // non-numeric value throws and resets the weight to 0.
+                                ReceivedWeight = Convert.ToDouble(reading, CultureInfo.InvariantCulture);
                                 Console.WriteLine("Reading data...");
                             }
                         }

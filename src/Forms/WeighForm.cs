@@ -5,6 +5,7 @@ using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Globalization;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
@@ -142,18 +143,18 @@ namespace WeighBill.Forms
 
                         using (NetworkStream netStream = client.GetStream())
                         {
-                            byte[] data = new byte[256];
-                            int readTotal;
-                            // Read returns 0 only when the scale closes the stream. Until then
-                            // this loop keeps overwriting the weight with each chunk it receives.
-                            while ((readTotal = netStream.Read(data, 0, data.Length))
-                                   != 0)
+                            StreamReader reader = new StreamReader(netStream);
+                            string reading;
+                            // ReadLine returns null only when the scale closes the stream. Until then
+                            // this loop keeps overwriting the weight with each line it receives.
+                            while ((reading = reader.ReadLine())
+                                   != null)
                             {
-                                IsWeightReceived = readTotal > 0;
-                                // Each chunk must parse whole as a number. A chunk that holds a
-                                // partial reading, or more than one reading, makes the conversion
-                                // throw and ends the connection through the catch.
-                                ReceivedWeight = Convert.ToDouble(Encoding.UTF8.GetString(data, 0, readTotal));
+                                IsWeightReceived = true;
+                                // Each line is one reading with a '.' decimal point, however the
+                                // reads split or join the lines. Text that is not a number makes
+                                // the conversion throw and ends the connection through the catch.
+                                ReceivedWeight = Convert.ToDouble(reading, CultureInfo.InvariantCulture);
                                 Console.WriteLine(string.Format("Reading data...{0}", client.Connected));
                             }
                         }
@@ -264,13 +265,13 @@ namespace WeighBill.Forms
 
                         using (NetworkStream netStream = client.GetStream())
                         {
-                            byte[] data = new byte[256];
-                            int readTotal;
-                            while ((readTotal = netStream.Read(data, 0, data.Length))
-                                   != 0)
+                            StreamReader reader = new StreamReader(netStream);
+                            string reading;
+                            while ((reading = reader.ReadLine())
+                                   != null)
                             {
-                                IsWeightReceived = readTotal > 0;
-                                ReceivedWeight = Convert.ToDouble(Encoding.UTF8.GetString(data, 0, readTotal));
+                                IsWeightReceived = true;
+                                ReceivedWeight = Convert.ToDouble(reading, CultureInfo.InvariantCulture);
                                 Console.WriteLine(string.Format("Reading data...{0}", client.Connected));
                             }
                         }
