@@ -23,8 +23,12 @@ namespace WeighBill.Tests
                     Ui.Get<TextBox>(form, "txtVehicleName").Text = "TANKER";
                     Ui.Get<TextBox>(form, "txtVehicleDesc").Text = "Water tanker";
                     Ui.Get<TextBox>(form, "txtGrossRate").Text = "200";
-                    Ui.Get<TextBox>(form, "txtTareRate").Text = "150";
+                    Ui.Get<TextBox>(form, "txtTareRate").Text = "15O";
                 });
+                // A rate that is not a number fails the save, which leaves the entry open to correct.
+                Ui.ClickAndAnswer(form, "btnSave", DialogResult.OK);
+                Assert.True(Ui.Run(() => Ui.Get<GroupBox>(form, "PanelMain").Enabled && Ui.Get<Button>(form, "btnSave").Visible));
+                Ui.Run(() => Ui.Get<TextBox>(form, "txtTareRate").Text = "150");
                 Assert.Equal("Saved Data..", Ui.ClickAndAnswer(form, "btnSave", DialogResult.OK).Single());
                 var added = data.GetVehicles().Last();
                 Assert.Equal((4, "TANKER", "Water tanker", 200, 150),

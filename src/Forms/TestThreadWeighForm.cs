@@ -25,10 +25,9 @@ namespace WeighBill.Forms
         public static readonly string database = ConfigurationManager.AppSettings["AccessDB"];
         public static readonly string ipAddress = ConfigurationManager.AppSettings["ipAddress"];
         /// <summary>
-        /// Convert.ToInt16 limits the port to 32767. A larger or non-numeric value throws while the
-        /// type initializes, so the form cannot be created.
+        /// A non-numeric value throws while the type initializes, so the form cannot be created.
         /// </summary>
-        public static readonly int port = Convert.ToInt16(ConfigurationManager.AppSettings["port"]);
+        public static readonly int port = Convert.ToInt32(ConfigurationManager.AppSettings["port"]);
 
         /// <summary>
         /// This is the provider prefix, then "Data Source=", then the database file name placed
@@ -89,8 +88,9 @@ namespace WeighBill.Forms
         private Task HandleTimer()
         {
             Console.WriteLine("The Elapsed event was raised at {0:HH:mm:ss.fff}", DateTime.Now);
-            // Each tick starts a new connection, even if an earlier one is still reading.
-            ConnectAndGetData();
+            // A tick starts a new connection only when no earlier one is still reading.
+            if (!IsConnecting)
+                ConnectAndGetData();
             // Controls may only be touched on the UI thread, so the updates are marshalled with
             // Invoke.
             txtDateTime.Invoke(new Action(() =>
@@ -169,7 +169,9 @@ namespace WeighBill.Forms
         {
             try
             {
-                txtGrossWeight.Text = ReceivedWeight.ToString();
+                // A failed or unreadable connection leaves no reading to take.
+                if (IsWeightReceived)
+                    txtGrossWeight.Text = ReceivedWeight.ToString();
             }
             catch (Exception ex)
             {
@@ -178,15 +180,14 @@ namespace WeighBill.Forms
         }
 
         /// <summary>
-        /// Closing is always cancelled and the window only hidden, so the timer keeps polling
-        /// afterwards.
+        /// The timer is stopped as the window closes, so it no longer polls the indicator.
         /// </summary>
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             IsClosing = true;
 
-            e.Cancel = true;
-            this.Hide();
+            timer.Stop();
+            base.OnFormClosing(e);
         }
 
         private void WeighForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -199,6 +200,8 @@ namespace WeighBill.Forms
             {
                 components.Dispose();
             }
+            if (disposing)
+                timer.Dispose();
             base.Dispose(disposing);
         }
 

@@ -28,10 +28,7 @@ namespace WeighBill.Forms
         public static readonly string provider = ConfigurationManager.AppSettings["Provider"];
         public static readonly string database = ConfigurationManager.AppSettings["AccessDB"];
         public static readonly string ipAddress = ConfigurationManager.AppSettings["ipAddress"];
-        /// <summary>
-        /// Convert.ToInt16 caps the port at 32767. A larger value makes type initialization throw.
-        /// </summary>
-        public static readonly int port = Convert.ToInt16(ConfigurationManager.AppSettings["port"]);
+        public static readonly int port = Convert.ToInt32(ConfigurationManager.AppSettings["port"]);
 
         public readonly static string connectionString = provider + @"Data Source=" +
              AppContext.BaseDirectory + @"\" + database;
@@ -224,7 +221,9 @@ namespace WeighBill.Forms
         {
             try
             {
-                txtGrossWeight.Text = ReceivedWeight.ToString();
+                // A failed or unreadable connection leaves no reading to take.
+                if (IsWeightReceived)
+                    txtGrossWeight.Text = ReceivedWeight.ToString();
             }
             catch (Exception ex)
             {

@@ -94,8 +94,8 @@ namespace WeighBill.Forms
         {
             try
             {
-                // The edit panel is hidden before the save runs and the catch does not show it
-                // again, so after a failed save only New, Edit or Delete can bring it back.
+                // The edit panel is hidden before the save runs; after a failed save the catch
+                // shows it again, so the entry can be corrected and saved, or cancelled.
                 btnSave.Visible = btnCancel.Visible = PanelMain.Enabled = false;
                 dataAccess.SaveVehicle(new Vehicle
                 {
@@ -113,6 +113,7 @@ namespace WeighBill.Forms
             {
                 MessageBox.Show(ex.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 vehicleBindingSource.ResetBindings(false);
+                btnSave.Visible = btnCancel.Visible = PanelMain.Enabled = true;
             }
         }
 

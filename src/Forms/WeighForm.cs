@@ -35,7 +35,7 @@ namespace WeighBill.Forms
 
         private static readonly string ConnectionType = ConfigurationManager.AppSettings["ConnectionType"];
         private static readonly string ipAddress = ConfigurationManager.AppSettings["ipAddress"];
-        private static readonly int port = Convert.ToInt16(ConfigurationManager.AppSettings["port"]);
+        private static readonly int port = Convert.ToInt32(ConfigurationManager.AppSettings["port"]);
 
         private Font printFont;
         private StreamReader streamToPrint;
@@ -79,6 +79,9 @@ namespace WeighBill.Forms
             SetDropdownvalues();
             ClearDataGrid();
             
+            if (eventLog == null)
+                eventLog = new EventLog("Application", System.Environment.MachineName, "Application");
+
             worker = new BackgroundWorker
             {
                 WorkerSupportsCancellation = true,
@@ -93,9 +96,6 @@ namespace WeighBill.Forms
             }
             
             
-            if (eventLog == null)
-                eventLog = new EventLog("Application", System.Environment.MachineName, "Application");
-
             FrameButton1.Visible = true;
             Framebutton2.Visible = FrameButton3.Visible = IsFormLoading = false;
         }
@@ -334,7 +334,7 @@ namespace WeighBill.Forms
             matchList.Add("@ContainerNo", string.IsNullOrEmpty(pWeight.ContainerNo)?"": "Cont No :" + pWeight.ContainerNo);
                 foreach (var s in matchList)
                 {
-                    foreach (Match match in Regex.Matches(fieldContents, s.Key))
+                    foreach (Match match in Regex.Matches(fieldContents, Regex.Escape(s.Key)))
                     {
                         var substring = fieldContents.Substring(0, match.Index);
                         // lineNumber, fis and posi are used only in the console trace below.
@@ -441,7 +441,7 @@ namespace WeighBill.Forms
                     string.IsNullOrEmpty(pWeight.ContainerNo) ? "" : "Cont No :" + pWeight.ContainerNo);
                 foreach (var s in matchList)
                 {
-                    foreach (Match match in Regex.Matches(fieldContents, s.Key))
+                    foreach (Match match in Regex.Matches(fieldContents, Regex.Escape(s.Key)))
                     {
                         var substring = fieldContents.Substring(0, match.Index);
                         var lineNumber = substring.LongCount(chr => chr == '\n') + 1;
@@ -512,7 +512,8 @@ namespace WeighBill.Forms
             
             // The whole slip is drawn as one string at 100,100 on a single page. Text that runs
             // past the page is not carried over.
-            g.DrawString(printPDFContent, new Font("Times New Roman",12), Brushes.Black, new PointF(100,100));
+            using (Font font = new Font("Times New Roman",12))
+                g.DrawString(printPDFContent, font, Brushes.Black, new PointF(100,100));
             e.HasMorePages = false;
             e.PageSettings.PrinterResolution = new PrinterResolution { X = 150, Y = 150 };
         }
@@ -652,7 +653,7 @@ namespace WeighBill.Forms
             LabelWeightReceived.Text = "";
             
             showReminder = FrameMain.Enabled = Framebutton2.Visible = FrameButton4.Visible = true;
-            FrameButton1.Visible = Frame1.Visible = FrameButton3.Visible = FrameContainer.Visible = 
+            FrameButton1.Visible = FrameOldWt.Visible = FrameButton3.Visible = FrameContainer.Visible = 
                 btnSave.Enabled = btnPrintUnique.Enabled = btnOldTareWt.Enabled = btnOldGrossWt.Enabled = false;
 
             txtVehicleRegNo.Select();
@@ -764,6 +765,8 @@ namespace WeighBill.Forms
 
         private void btnPrintUnique_Click(object sender, EventArgs e)
         {
+            // Fills pWeight from the screen without storing it, so the slip shows this weighment.
+            SaveWeighInfo(false);
             PrintWeighmentUnique();
             IsWeighReceivedCheck = false;
         }
@@ -806,7 +809,8 @@ namespace WeighBill.Forms
                     GrossTime = oldWeight.WeighDate;
                 }
 
-                if (Convert.ToInt32(txtTareWeight.Text) != 0 && Convert.ToInt32(txtGrossWeight.Text) != 0)
+                if (txtTareWeight.Text != "" && txtGrossWeight.Text != ""
+                    && Convert.ToInt32(txtTareWeight.Text) != 0 && Convert.ToInt32(txtGrossWeight.Text) != 0)
                 {
                     // Net is recalculated only when both sides are non-zero. For example, 15000
                     // and 5000 give 10000.
@@ -1194,7 +1198,7 @@ namespace WeighBill.Forms
             CancelButton = null;
         }
 
-        void SaveWeighInfo()
+        void SaveWeighInfo(bool store = true)
         {
             pWeight.NewSerialNo = NewSrNo;
             pWeight.SerialNo = txtSerialNo.Text;
@@ -1219,7 +1223,8 @@ namespace WeighBill.Forms
             pWeight.CustomerNo = string.IsNullOrEmpty(drpCustomerName.Text.Trim()) ? 0 : Convert.ToInt32(drpCustomerName.SelectedValue);
             pWeight.WeighDate = DateTime.Now;
             
-            dataAccess.SaveWeighInfo(pWeight);
+            if (store)
+                dataAccess.SaveWeighInfo(pWeight);
         }
         // SetDropdownvalues
         private void SetDropdownvalues()
