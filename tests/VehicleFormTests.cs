@@ -49,5 +49,23 @@ namespace WeighBill.Tests
                 Ui.Run(form.Dispose);
             }
         }
+
+        [Fact]
+        public void VehicleTypeDeleteRemovesTheSelectedVehicle()
+        {
+            Ui.ResetDatabase();
+            var form = Ui.Run(() => { var f = new Household.FormVehicleType(); f.Show(); return f; });
+            try
+            {
+                var grid = Ui.Get<DataGridView>(form, "gvVehicles");
+                Ui.Run(() => grid.CurrentCell = grid.Rows[1].Cells[0]);
+                Ui.ClickAndAnswer(form, "btnDelete", DialogResult.Yes);
+                Assert.Equal(new[] { "LORRY", "TRACTOR" }, Ui.Run(() => grid.Rows.Cast<DataGridViewRow>().Select(r => ((Vehicle)r.DataBoundItem).VehicleName).ToArray()));
+            }
+            finally
+            {
+                Ui.Run(form.Dispose);
+            }
+        }
     }
 }

@@ -74,9 +74,10 @@ namespace Household
         {
             Vehicles = dataAccess.GetVehicles();
 
-            // The grid binds straight to the List, which raises no change events, so later changes
-            // to Vehicles only show after DataSource is assigned again.
-            gvVehicles.DataSource = Vehicles;
+            // The grid shows the list through vehicleBindingSource, so the selected row is its
+            // current vehicle, the one Delete removes.
+            vehicleBindingSource.DataSource = Vehicles;
+            gvVehicles.DataSource = vehicleBindingSource;
 
             // The panel stays disabled until New or Edit enables it, so the fields start read-only
             // and empty.
@@ -132,8 +133,8 @@ namespace Household
             try
             {
                 ClearFields();
-                this.txtVehicleName.Focus();
                 this.btnCancel.Visible = this.btnSave.Visible = this.panelmain.Enabled = true;
+                this.txtVehicleName.Focus();
 
             }
             catch (Exception me)
@@ -273,7 +274,7 @@ namespace Household
             // 
             // txtVehicleNo
             // 
-            this.txtVehicleNo.DataBindings.Add(new Binding("Text", this.vehicleBindingSource, "VehicleName", true));
+            this.txtVehicleNo.DataBindings.Add(new Binding("Text", this.vehicleBindingSource, "VehicleNo", true));
             this.txtVehicleNo.Enabled = false;
             this.txtVehicleNo.Location = new Point(166, 12);
             this.txtVehicleNo.Margin = new Padding(4, 5, 4, 5);
