@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using WeighBill.BusinessObjects;
@@ -37,8 +38,8 @@ namespace WeighBill.Tests
         /// <summary>Prints through the slip template with one more line, using the vehicle placeholder in parentheses.</summary>
         static string PrintedWithBracedPlaceholder(Action print)
         {
-            string template = System.IO.Path.Combine(AppContext.BaseDirectory, "Reports", "Weighment.txt"), shipped = System.IO.File.ReadAllText(template);
-            System.IO.File.WriteAllText(template, shipped + "Vehicle      : @VNo(VType)32\n");
+            string template = Path.Combine(AppContext.BaseDirectory, "Reports", "Weighment.txt"), shipped = File.ReadAllText(template);
+            File.WriteAllText(template, shipped + "Vehicle      : @VNo(VType)32\n");
             try
             {
                 print();
@@ -46,7 +47,7 @@ namespace WeighBill.Tests
             }
             finally
             {
-                System.IO.File.WriteAllText(template, shipped);
+                File.WriteAllText(template, shipped);
             }
         }
 
