@@ -17,7 +17,7 @@ namespace WeighBill.Data
         /// The Provider setting is concatenated directly before "Data Source=", so it must end with
         /// its own semicolon; the database file is resolved relative to the application folder.
         /// </summary>
-        public static readonly string connectionString = provider + "Data Source=" + @System.AppContext.BaseDirectory + @"\" + database;
+        public static readonly string connectionString = provider + "Data Source=" + AppContext.BaseDirectory + @"\" + database;
         public static readonly object DBNullValue = DBNull.Value;
         public DataAccess() { }
         public void DeleteRecordsFromDB(string sql)
@@ -79,7 +79,6 @@ namespace WeighBill.Data
                 // OLE DB binds "?" markers by position, not by name; a null serial number is sent
                 // as an empty string and so matches no row.
                 command.Parameters.Add(new OleDbParameter("srno", srno ?? ""));
-                OleDbDataAdapter adapter = new OleDbDataAdapter(command);
                 // Only the first row is read, because the method returns from inside the loop.
                 OleDbDataReader wm = command.ExecuteReader();
                 // Rows with a null gross, tare or net weight get 0; a null WeighDate or Amount
@@ -162,7 +161,6 @@ namespace WeighBill.Data
                          @" where vehicleregno = ? and weighstatus = 'N' order by wm.srno desc";
                 OleDbCommand command = new OleDbCommand(strSQL, sqlconnection1);
                 command.Parameters.Add(new OleDbParameter("vehicleregno", vehicleregno ?? ""));
-                OleDbDataAdapter adapter = new OleDbDataAdapter(command);
                 OleDbDataReader wm = command.ExecuteReader();
                 List<WeighInfo> weights = new List<WeighInfo>();
                 while (wm.Read())
@@ -243,7 +241,6 @@ namespace WeighBill.Data
                 OleDbCommand command = new OleDbCommand(strSQL, sqlconnection1);
                 command.Parameters.Add(new OleDbParameter("vehicleregno", vehicleregno ?? ""));
                 command.Parameters.Add(new OleDbParameter("basesrno", srno ?? ""));
-                OleDbDataAdapter adapter = new OleDbDataAdapter(command);
                 OleDbDataReader wm = command.ExecuteReader();
 
                 List<WeighInfo> weights = new List<WeighInfo>();
@@ -278,7 +275,6 @@ namespace WeighBill.Data
                 sqlconnection1.Open();
                 OleDbCommand command = new OleDbCommand("select remarks from reminder where vehicleregno = ?", sqlconnection1);
                 command.Parameters.Add(new OleDbParameter("vehicleregno", vehicleregno ?? ""));
-                OleDbDataAdapter adapter = new OleDbDataAdapter(command);
                 OleDbDataReader reader = command.ExecuteReader();
                 // A vehicle with no reminder row gets an empty string, never null; only the first
                 // matching row is used.
@@ -296,9 +292,8 @@ namespace WeighBill.Data
             {
                 sqlconnection1.Open();
                 OleDbCommand command = new OleDbCommand("select srno from lastserialno", sqlconnection1);
-                OleDbDataAdapter adapter1 = new OleDbDataAdapter(command);
                 OleDbDataReader wdr = command.ExecuteReader();
-                var weigh = new WeighInfo()
+                return new WeighInfo()
                 {
                     SerialNo = wdr.Read() ? wdr["srno"].ToString() : "A00001",
                     VehicleRegNo = "",
@@ -312,7 +307,6 @@ namespace WeighBill.Data
                     VehicleNo = 1,
                     CustomerCode = 0,
                 };
-                return weigh;
             }
         }
 
@@ -336,25 +330,24 @@ namespace WeighBill.Data
                 sqlconnection1.Open();
                 OleDbCommand command = new OleDbCommand(strSQL, sqlconnection1);
                 command.Parameters.Add(new OleDbParameter("vehicleregno", vehicleregno ?? ""));
-                OleDbDataAdapter adapter = new OleDbDataAdapter(command);
-                OleDbDataReader wm1 = command.ExecuteReader();
+                OleDbDataReader wm = command.ExecuteReader();
 
                 List<WeighInfo> weights = new List<WeighInfo>();
-                while (wm1.Read())
+                while (wm.Read())
                 {
                     weights.Add(new WeighInfo()
                     {
-                        VehicleRegNo = wm1["vehicleregno"].ToString(),
-                        SerialNo = wm1["SerialNo"].ToString(),
-                        MaterialName = wm1["MaterialName"].ToString(),
-                        GrossWeight = wm1["GrossWeight"].ToString() == "" ? 0 : Convert.ToInt32(wm1["GrossWeight"]),
-                        TareWeight = wm1["TareWeight"].ToString() == "" ? 0 : Convert.ToInt32(wm1["TareWeight"]),
-                        NetWeight = wm1["NetWeight"].ToString() == "" ? 0 : Convert.ToInt32(wm1["NetWeight"]),
-                        WeighDate = (DateTime)wm1["WeighDate"],
-                        Amount = Convert.ToInt32(wm1["Amount"]),
-                        WeighStatus = wm1["WeighStatus"].ToString(),
-                        VehicleNo = Convert.ToInt32(wm1["VehicleNo"]),
-                        ContainerNo = wm1["ContainerNo"].ToString()
+                        VehicleRegNo = wm["vehicleregno"].ToString(),
+                        SerialNo = wm["SerialNo"].ToString(),
+                        MaterialName = wm["MaterialName"].ToString(),
+                        GrossWeight = wm["GrossWeight"].ToString() == "" ? 0 : Convert.ToInt32(wm["GrossWeight"]),
+                        TareWeight = wm["TareWeight"].ToString() == "" ? 0 : Convert.ToInt32(wm["TareWeight"]),
+                        NetWeight = wm["NetWeight"].ToString() == "" ? 0 : Convert.ToInt32(wm["NetWeight"]),
+                        WeighDate = (DateTime)wm["WeighDate"],
+                        Amount = Convert.ToInt32(wm["Amount"]),
+                        WeighStatus = wm["WeighStatus"].ToString(),
+                        VehicleNo = Convert.ToInt32(wm["VehicleNo"]),
+                        ContainerNo = wm["ContainerNo"].ToString()
                     });
                 }
 
@@ -375,7 +368,6 @@ namespace WeighBill.Data
                 sqlconnection1.Open();
                 OleDbCommand command = new OleDbCommand(strSQL, sqlconnection1);
                 command.Parameters.Add(new OleDbParameter("vehicleregno", vehicleregno ?? ""));
-                OleDbDataAdapter adapter = new OleDbDataAdapter(command);
                 OleDbDataReader weight = command.ExecuteReader();
                 List<OldWeight> oldWeights = new List<OldWeight>();
                 while (weight.Read())
@@ -519,7 +511,6 @@ namespace WeighBill.Data
                 string SQLQuery = "select * from vehicle order by vehno";
                 sqlconnection1.Open();
                 OleDbCommand command = new OleDbCommand(SQLQuery, sqlconnection1);
-                OleDbDataAdapter adapter = new OleDbDataAdapter(command);
                 OleDbDataReader reader = command.ExecuteReader();
                 List<Vehicle> vehicles = new List<Vehicle>();
                 while (reader.Read())
