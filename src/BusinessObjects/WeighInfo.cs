@@ -2,8 +2,6 @@ using System;
 
 namespace WeighBill.BusinessObjects
 {
-    using System;
-
     public static class DateTimeExtension
     {
         /// <summary>
@@ -12,8 +10,7 @@ namespace WeighBill.BusinessObjects
         /// </summary>
         public static DateTime? ToMSAccessDateTime(this DateTime d)
         {
-            var msAccessTime = new DateTime(d.Year, d.Month, d.Day, d.Hour, d.Minute, d.Second);
-            return msAccessTime;
+            return new DateTime(d.Year, d.Month, d.Day, d.Hour, d.Minute, d.Second);
         }
     }
 
