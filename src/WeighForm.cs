@@ -79,7 +79,7 @@ namespace WeighBill
 
         }
         TcpListener tcpListener = null;
-        bool IsConneting = false;
+        bool IsConnecting = false;
         /// <summary>
         /// Runs until the window closes. Each pass starts a scale read if none is running,
         /// then refreshes the clock and the live weight. Controls are only touched through Invoke
@@ -92,8 +92,8 @@ namespace WeighBill
             {             
                 // The flag stops a new connection from being started while the previous read is
                 // still in progress.
-                if (!IsConneting)
-                    ConnectAndGetData1();
+                if (!IsConnecting)
+                    ConnectAndGetData();
 
                 txtDateTime.Invoke(new Action(() =>
                 {
@@ -119,9 +119,9 @@ namespace WeighBill
         /// Connects to the scale at the configured address and port and reads until the scale
         /// closes the stream. Each line read replaces ReceivedWeight, so the last reading wins.
         /// </summary>
-        private async void ConnectAndGetData1()
+        private async void ConnectAndGetData()
         {
-            IsConneting = true;
+            IsConnecting = true;
             try
             {
                 using (TcpClient client = new TcpClient())
@@ -154,7 +154,7 @@ namespace WeighBill
             finally
             {
                 // Cleared in every case so the worker loop can reconnect on its next pass.
-                IsConneting = false;
+                IsConnecting = false;
                 Console.WriteLine("finally...");
             }
         }
@@ -169,47 +169,47 @@ namespace WeighBill
             // session.
             var newFileName = AppContext.BaseDirectory + "\\weighment" + DateTime.Now.ToString("yyyy_MM_dd_hh_mm_ss_fff") + ".txt";
             var txt = File.ReadAllText(AppContext.BaseDirectory + "\\Reports\\Weighment.txt");
-            Dictionary<string, string> sUniqueCaptions = new Dictionary<string, string>();
-            Dictionary<string, string> sMeanings = new Dictionary<string, string>();
-            sUniqueCaptions.Add("@SNo", txtSerialNo.Text);
-            sUniqueCaptions.Add("@Date", DateTime.Now.ToShortDateString());
-            sUniqueCaptions.Add("@Time", DateTime.Now.ToShortTimeString());
-            sUniqueCaptions.Add("@VNoSpaceBraceVTypeEoBrace", txtVehicleRegNo.Text + " (" + drpVehicleType.Text + ")");
-            sUniqueCaptions.Add("@VNo(VType)", txtVehicleRegNo.Text + "(" + drpVehicleType.Text + ")");
-            sUniqueCaptions.Add("@VType", drpVehicleType.Text);
-            sUniqueCaptions.Add("@Amount", txtAmount.Text);
-            sUniqueCaptions.Add("@MatName", drpMaterialName.Text);
-            sUniqueCaptions.Add("@Weight", txtNetWeight.Text);
-            foreach (KeyValuePair<string, string> keyValue in sUniqueCaptions)
+            Dictionary<string, string> values = new Dictionary<string, string>();
+            Dictionary<string, string> replacements = new Dictionary<string, string>();
+            values.Add("@SNo", txtSerialNo.Text);
+            values.Add("@Date", DateTime.Now.ToShortDateString());
+            values.Add("@Time", DateTime.Now.ToShortTimeString());
+            values.Add("@VNoSpaceBraceVTypeEoBrace", txtVehicleRegNo.Text + " (" + drpVehicleType.Text + ")");
+            values.Add("@VNo(VType)", txtVehicleRegNo.Text + "(" + drpVehicleType.Text + ")");
+            values.Add("@VType", drpVehicleType.Text);
+            values.Add("@Amount", txtAmount.Text);
+            values.Add("@MatName", drpMaterialName.Text);
+            values.Add("@Weight", txtNetWeight.Text);
+            foreach (KeyValuePair<string, string> keyValue in values)
             {
                 var matches = Regex.Matches(txt, Regex.Escape(keyValue.Key));
                 foreach (Match match in matches)
                 {
-                    var lineum = txt.Substring(0, match.Index).LongCount(chr => chr == '\n') + 1;
+                    var lineNumber = txt.Substring(0, match.Index).LongCount(chr => chr == '\n') + 1;
                     var lastNewIdx = txt.LastIndexOf("\n", match.Index);
                     var position = match.Index - lastNewIdx;
 
                     // Each placeholder in the template is followed by a two-digit field width. For
-                    // example, "@Weight10" gives x = "@Weight10" and x1 = 10.
-                    var x = txt.Substring(match.Index, keyValue.Key.Length + 2);
-                    var x1 = Convert.ToInt32(x.Substring(x.Length - 2, 2));
+                    // example, "@Weight10" gives placeholder = "@Weight10" and width = 10.
+                    var placeholder = txt.Substring(match.Index, keyValue.Key.Length + 2);
+                    var width = Convert.ToInt32(placeholder.Substring(placeholder.Length - 2, 2));
 
 
                     // The dictionary is keyed by placeholder plus width. A placeholder that
                     // appears twice with the same width is replaced once, and one used with two
                     // different widths gets two entries.
-                    if (sMeanings.ContainsKey(x)) continue;
+                    if (replacements.ContainsKey(placeholder)) continue;
                     // The value is right-padded to the field width. A net weight of 9000 with
                     // "@Weight10" prints as "9000" followed by six spaces, so later columns on the
                     // slip keep their place.
-                    sMeanings.Add(x, keyValue.Value.PadRight(x1));
-                    Console.WriteLine($"Found {match.Value} at line {lineum} at position {match.Index} at fis {lastNewIdx} at posi {position}");
+                    replacements.Add(placeholder, keyValue.Value.PadRight(width));
+                    Console.WriteLine($"Found {match.Value} at line {lineNumber} at position {match.Index} at fis {lastNewIdx} at posi {position}");
                 }
 
             }
             // Replacement runs only after every placeholder has been read. Each width is therefore
             // taken from the untouched template text.
-            foreach (KeyValuePair<string, string> keyValue in sMeanings)
+            foreach (KeyValuePair<string, string> keyValue in replacements)
             {
                 txt = txt.Replace(keyValue.Key, keyValue.Value);
             }
@@ -227,37 +227,37 @@ namespace WeighBill
         {
             var newFileName = AppContext.BaseDirectory + "\\weighment" + DateTime.Now.ToString("yyyy_MM_dd_hh_mm_ss_fff") + ".txt";
             var txt = File.ReadAllText(AppContext.BaseDirectory + "\\Reports\\Weighment.txt");
-            Dictionary<string, string> sUniqueCaptions = new Dictionary<string, string>();
-            Dictionary<string, string> sMeanings = new Dictionary<string, string>();
-            sUniqueCaptions.Add("@SNo", txtSerialNo.Text);
-            sUniqueCaptions.Add("@Date", DateTime.Now.ToShortDateString());
-            sUniqueCaptions.Add("@Time", DateTime.Now.ToShortTimeString());
-            sUniqueCaptions.Add("@VNoSpaceBraceVTypeEoBrace", txtVehicleRegNo.Text + " (" + drpVehicleType.Text + ")");
-            sUniqueCaptions.Add("@VNo(VType)", txtVehicleRegNo.Text + "(" + drpVehicleType.Text + ")");
-            sUniqueCaptions.Add("@VType", drpVehicleType.Text);
-            sUniqueCaptions.Add("@Amount", txtAmount.Text);
-            sUniqueCaptions.Add("@MatName", drpMaterialName.Text);
-            sUniqueCaptions.Add("@Weight", txtNetWeight.Text);
-            foreach (KeyValuePair<string, string> keyValue in sUniqueCaptions)
+            Dictionary<string, string> values = new Dictionary<string, string>();
+            Dictionary<string, string> replacements = new Dictionary<string, string>();
+            values.Add("@SNo", txtSerialNo.Text);
+            values.Add("@Date", DateTime.Now.ToShortDateString());
+            values.Add("@Time", DateTime.Now.ToShortTimeString());
+            values.Add("@VNoSpaceBraceVTypeEoBrace", txtVehicleRegNo.Text + " (" + drpVehicleType.Text + ")");
+            values.Add("@VNo(VType)", txtVehicleRegNo.Text + "(" + drpVehicleType.Text + ")");
+            values.Add("@VType", drpVehicleType.Text);
+            values.Add("@Amount", txtAmount.Text);
+            values.Add("@MatName", drpMaterialName.Text);
+            values.Add("@Weight", txtNetWeight.Text);
+            foreach (KeyValuePair<string, string> keyValue in values)
             {
                 var matches = Regex.Matches(txt, Regex.Escape(keyValue.Key));
                 foreach (Match match in matches)
                 {
-                    var lineum = txt.Substring(0, match.Index).LongCount(chr => chr == '\n') + 1;
+                    var lineNumber = txt.Substring(0, match.Index).LongCount(chr => chr == '\n') + 1;
                     var lastNewIdx = txt.LastIndexOf("\n", match.Index);
                     var position = match.Index - lastNewIdx;
 
-                    var x = txt.Substring(match.Index, keyValue.Key.Length + 2);
-                    var x1 = Convert.ToInt32(x.Substring(x.Length - 2, 2));
+                    var placeholder = txt.Substring(match.Index, keyValue.Key.Length + 2);
+                    var width = Convert.ToInt32(placeholder.Substring(placeholder.Length - 2, 2));
 
 
-                    if (sMeanings.ContainsKey(x)) continue;
-                    sMeanings.Add(x, keyValue.Value.PadRight(x1));
-                    Console.WriteLine($"Found {match.Value} at line {lineum} at position {match.Index} at fis {lastNewIdx} at posi {position}");
+                    if (replacements.ContainsKey(placeholder)) continue;
+                    replacements.Add(placeholder, keyValue.Value.PadRight(width));
+                    Console.WriteLine($"Found {match.Value} at line {lineNumber} at position {match.Index} at fis {lastNewIdx} at posi {position}");
                 }
 
             }
-            foreach (KeyValuePair<string, string> keyValue in sMeanings)
+            foreach (KeyValuePair<string, string> keyValue in replacements)
             {
                 txt = txt.Replace(keyValue.Key, keyValue.Value);
             }
@@ -348,13 +348,13 @@ namespace WeighBill
         {
             // Assumes the serial is one letter followed by five digits. The letter is upper-cased
             // before parsing, so a lower-case serial still counts on.
-            char firstCines = char.Parse(txtSerialNo.Text.Substring(0, 1).ToUpper());
-            int lastSixDigits = Convert.ToInt32(txtSerialNo.Text.Substring(1, 5));
+            char prefix = char.Parse(txtSerialNo.Text.Substring(0, 1).ToUpper());
+            int srNo = Convert.ToInt32(txtSerialNo.Text.Substring(1, 5));
             // The letter only advances once the number part reaches 20000, and Z wraps back to A.
             // For example, B19999 becomes B20000, and B20000 becomes C00001.
-            firstCines = (lastSixDigits == 20000) ? (firstCines == 'Z' ? 'A' : (char)(firstCines + 1)) : firstCines;
+            prefix = (srNo == 20000) ? (prefix == 'Z' ? 'A' : (char)(prefix + 1)) : prefix;
             // The number part is always written as five digits, so 41 becomes 00041.
-            NewSrNo = string.Format("{0}{1}", firstCines, (lastSixDigits == 20000 ? 1 : lastSixDigits + 1).ToString("d5"));
+            NewSrNo = string.Format("{0}{1}", prefix, (srNo == 20000 ? 1 : srNo + 1).ToString("d5"));
             if (NewSrNo == "")
                 NewSrNo = "A00002";
         }
