@@ -218,10 +218,10 @@ namespace WeighBill
                 sw.Write(txt);
                 sw.Close();
             }
-            System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo(newFileName);
+            ProcessStartInfo info = new ProcessStartInfo(newFileName);
             info.UseShellExecute = true;
             info.Verb = "print";
-            System.Diagnostics.Process p = System.Diagnostics.Process.Start(info);
+            Process.Start(info);
         }
         private void PrintWeighMent()
         {
@@ -266,10 +266,10 @@ namespace WeighBill
                 sw.Write(txt);
                 sw.Close();
             }
-            System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo(newFileName);
+            ProcessStartInfo info = new ProcessStartInfo(newFileName);
             info.UseShellExecute = true;
             info.Verb = "print";
-            System.Diagnostics.Process p = System.Diagnostics.Process.Start(info);
+            Process.Start(info);
 
         }
         void ClearDataGrid()
@@ -288,7 +288,7 @@ namespace WeighBill
                 BaseSerialNo = weighInfo.SerialNo;
                 // Whether the chain already has a tare decides which side the next live reading
                 // fills in SetWeight.
-                HasTareWeight = Convert.ToDecimal(weighInfo.TareWeight) > 0;
+                HasTareWeight = weighInfo.TareWeight > 0;
                 GridData = dataAccess.GetWeightsByBaseSNoAndRegNo(BaseSerialNo, txtVehicleRegNo.Text);
                 if (GridData.Any())
                 {
@@ -529,9 +529,9 @@ namespace WeighBill
             // weight cells are refreshed to match.
             if (!btnFindClicked)
             {
-                gvWeighment.Rows[gvWeighment.RowCount - 1].Cells[2].Value = txtGrossWeight.Text == "" ? 0 : Convert.ToInt32(txtGrossWeight.Text);
-                gvWeighment.Rows[gvWeighment.RowCount - 1].Cells[3].Value = txtTareWeight.Text == "" ? 0 : Convert.ToInt32(txtTareWeight.Text);
-                gvWeighment.Rows[gvWeighment.RowCount - 1].Cells[4].Value = txtNetWeight.Text == "" ? 0 : Convert.ToInt32(txtNetWeight.Text);
+                gvWeighment.Rows[gvWeighment.RowCount - 1].Cells[GrossWeight.Index].Value = txtGrossWeight.Text == "" ? 0 : Convert.ToInt32(txtGrossWeight.Text);
+                gvWeighment.Rows[gvWeighment.RowCount - 1].Cells[TareWeight.Index].Value = txtTareWeight.Text == "" ? 0 : Convert.ToInt32(txtTareWeight.Text);
+                gvWeighment.Rows[gvWeighment.RowCount - 1].Cells[NetWeight.Index].Value = txtNetWeight.Text == "" ? 0 : Convert.ToInt32(txtNetWeight.Text);
                 FrameMain.Enabled = Framebutton2.Enabled = FrameButton4.Enabled = true;
                 btnSave.Select();
             }
@@ -572,7 +572,7 @@ namespace WeighBill
         {
             try
             {
-                LabelWeightReceived.Text = (ReceivedWeight).ToString();
+                LabelWeightReceived.Text = ReceivedWeight.ToString();
                 SetWeight();
             }
             catch (Exception ex)
