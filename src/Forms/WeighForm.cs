@@ -307,51 +307,51 @@ namespace WeighBill.Forms
                               ".txt";
                 var fieldContents = File.ReadAllText(AppContext.BaseDirectory + "\\PrinterTemplate\\Weighment.txt");
                 Dictionary<string, string>
-                    matchList = new Dictionary<string, string>();
+                    values = new Dictionary<string, string>();
                 Dictionary<string, string> replaceMap = new Dictionary<string, string>();
 
                 //Add Data 
 
-            matchList.Add("@SNo", pWeight.SerialNo);
-            matchList.Add("@Date", pWeight.WeighDate == null ? "" : pWeight.WeighDate.Value.ToShortDateString());
-            matchList.Add("@Time", pWeight.WeighDate == null ? "" : pWeight.WeighDate.Value.ToShortTimeString());
-            matchList.Add("@VNoSpaceBraceVTypeEoBrace", pWeight.VehicleRegNo + " (" + pWeight.VehicleType + ")");
-            matchList.Add("@VNo(VType)", pWeight.VehicleRegNo + "(" + pWeight.VehicleType + ")");
-            matchList.Add("@VType", pWeight.VehicleType);
-            matchList.Add("@Amount", pWeight.Amount + ".00");
-            matchList.Add("@MaterialName", pWeight.MaterialName);
+            values.Add("@SNo", pWeight.SerialNo);
+            values.Add("@Date", pWeight.WeighDate == null ? "" : pWeight.WeighDate.Value.ToShortDateString());
+            values.Add("@Time", pWeight.WeighDate == null ? "" : pWeight.WeighDate.Value.ToShortTimeString());
+            values.Add("@VNoSpaceBraceVTypeEoBrace", pWeight.VehicleRegNo + " (" + pWeight.VehicleType + ")");
+            values.Add("@VNo(VType)", pWeight.VehicleRegNo + "(" + pWeight.VehicleType + ")");
+            values.Add("@VType", pWeight.VehicleType);
+            values.Add("@Amount", pWeight.Amount + ".00");
+            values.Add("@MaterialName", pWeight.MaterialName);
             // A weight of zero prints as blank rather than "0 Kg.".
-            matchList.Add("@GWeight", pWeight.GrossWeight==0?"": string.Format("{0} Kg.",pWeight.GrossWeight));
-            matchList.Add("@TWeight", pWeight.TareWeight == 0 ? "" : string.Format("{0} Kg.", pWeight.TareWeight));
-            matchList.Add("@NWeight", pWeight.NetWeight == 0 ? "" : string.Format("{0} Kg.", pWeight.NetWeight));
+            values.Add("@GWeight", pWeight.GrossWeight==0?"": string.Format("{0} Kg.",pWeight.GrossWeight));
+            values.Add("@TWeight", pWeight.TareWeight == 0 ? "" : string.Format("{0} Kg.", pWeight.TareWeight));
+            values.Add("@NWeight", pWeight.NetWeight == 0 ? "" : string.Format("{0} Kg.", pWeight.NetWeight));
             // The gross and tare dates are read only when the matching weight is non-zero. A
             // non-zero weight with a null time throws on .Value.
-            matchList.Add("@GWDate", pWeight.GrossWeight != 0 ? pWeight.GrossTime.Value.ToShortDateString() : "");
-            matchList.Add("@TWDate", pWeight.TareWeight != 0 ? pWeight.TareTime.Value.ToShortDateString() : "");
-            matchList.Add("@GWTime", pWeight.GrossWeight != 0 ? pWeight.GrossTime.Value.ToShortTimeString() : "");
-            matchList.Add("@TWTime", pWeight.TareWeight != 0 ? pWeight.TareTime.Value.ToShortTimeString() : "");
+            values.Add("@GWDate", pWeight.GrossWeight != 0 ? pWeight.GrossTime.Value.ToShortDateString() : "");
+            values.Add("@TWDate", pWeight.TareWeight != 0 ? pWeight.TareTime.Value.ToShortDateString() : "");
+            values.Add("@GWTime", pWeight.GrossWeight != 0 ? pWeight.GrossTime.Value.ToShortTimeString() : "");
+            values.Add("@TWTime", pWeight.TareWeight != 0 ? pWeight.TareTime.Value.ToShortTimeString() : "");
             // The "Cont No :" label appears only when a container number is present.
-            matchList.Add("@ContainerNo", string.IsNullOrEmpty(pWeight.ContainerNo)?"": "Cont No :" + pWeight.ContainerNo);
-                foreach (var s in matchList)
+            values.Add("@ContainerNo", string.IsNullOrEmpty(pWeight.ContainerNo)?"": "Cont No :" + pWeight.ContainerNo);
+                foreach (var s in values)
                 {
                     foreach (Match match in Regex.Matches(fieldContents, Regex.Escape(s.Key)))
                     {
                         var substring = fieldContents.Substring(0, match.Index);
-                        // lineNumber, fis and posi are used only in the console trace below.
+                        // lineNumber, lastNewLine and position only feed the console trace below.
                         var lineNumber = substring.LongCount(chr => chr == '\n') + 1;
-                        var fis = fieldContents.LastIndexOf("\n", match.Index);
-                        var posi = match.Index - fis;
+                        var lastNewLine = fieldContents.LastIndexOf("\n", match.Index);
+                        var position = match.Index - lastNewLine;
                         // Each placeholder in the template is followed by a two-digit field width.
                         // For example, "@SNo12" reads as a width of 12. The token and its width
                         // together form the key to replace.
-                        var leftb = fieldContents.Substring(match.Index, s.Key.Length + 2);
+                        var placeholder = fieldContents.Substring(match.Index, s.Key.Length + 2);
                         // The width is taken from the last two characters of the key. If the
                         // template has no two digits after a token, Convert.ToInt32 throws here.
-                        var oldLen = Convert.ToInt32(leftb.Substring(leftb.Length - 2, 2));
+                        var width = Convert.ToInt32(placeholder.Substring(placeholder.Length - 2, 2));
                         // The same token with the same width can appear more than once. It is
                         // recorded once, and the single Replace call below covers every
                         // occurrence.
-                        if (replaceMap.ContainsKey(leftb))
+                        if (replaceMap.ContainsKey(placeholder))
                         {
                             continue;
                         }
@@ -361,9 +361,9 @@ namespace WeighBill.Forms
                             // aligned. For example, "A00042" padded to 12 becomes "A00042" plus
                             // six spaces. A value longer than the width is not cut and pushes the
                             // rest of the line along.
-                            replaceMap.Add(leftb, s.Value.PadRight(oldLen));
+                            replaceMap.Add(placeholder, s.Value.PadRight(width));
                             Console.WriteLine(String.Format("Found {0} at line {1} at position {2} at fis {3} at posi {4}",
-                                match.Value, lineNumber, match.Index, fis, posi));
+                                match.Value, lineNumber, match.Index, lastNewLine, position));
                         }
 
                         
@@ -408,51 +408,51 @@ namespace WeighBill.Forms
                               ".txt";
                 var fieldContents = File.ReadAllText(AppContext.BaseDirectory + "\\PrinterTemplate\\Weighment.txt");
                 Dictionary<string, string>
-                    matchList = new Dictionary<string, string>();
+                    values = new Dictionary<string, string>();
                 Dictionary<string, string> replaceMap = new Dictionary<string, string>();
 
                 //Add Data 
-                matchList.Add("@SNo", pWeight.SerialNo);
-                matchList.Add("@Date",
+                values.Add("@SNo", pWeight.SerialNo);
+                values.Add("@Date",
                     pWeight.WeighDate == null ? "" : pWeight.WeighDate.Value.ToShortDateString());
-                matchList.Add("@Time",
+                values.Add("@Time",
                     pWeight.WeighDate == null ? "" : pWeight.WeighDate.Value.ToShortTimeString());
-                matchList.Add("@VNoSpaceBraceVTypeEoBrace", pWeight.VehicleRegNo + " (" + pWeight.VehicleType + ")");
-                matchList.Add("@VNo(VType)", pWeight.VehicleRegNo + "(" + pWeight.VehicleType + ")");
-                matchList.Add("@VType", pWeight.VehicleType);
+                values.Add("@VNoSpaceBraceVTypeEoBrace", pWeight.VehicleRegNo + " (" + pWeight.VehicleType + ")");
+                values.Add("@VNo(VType)", pWeight.VehicleRegNo + "(" + pWeight.VehicleType + ")");
+                values.Add("@VType", pWeight.VehicleType);
                 // A null Amount prints as blank. The unique slip instead appends ".00" to the
                 // amount.
-                matchList.Add("@Amount", pWeight.Amount ?? "");
-                matchList.Add("@MaterialName", pWeight.MaterialName);
-                matchList.Add("@GWeight",
+                values.Add("@Amount", pWeight.Amount ?? "");
+                values.Add("@MaterialName", pWeight.MaterialName);
+                values.Add("@GWeight",
                     pWeight.GrossWeight == 0 ? "" : string.Format("{0}{1}{2} Kg.", Convert.ToChar(14),pWeight.GrossWeight,Convert.ToChar(20)) );
-                matchList.Add("@TWeight",
+                values.Add("@TWeight",
                     pWeight.TareWeight == 0
                         ? ""
                         : string.Format("{0}{1}{2} Kg.", Convert.ToChar(14), pWeight.TareWeight, Convert.ToChar(20)));
-                matchList.Add("@NWeight", pWeight.NetWeight == 0
+                values.Add("@NWeight", pWeight.NetWeight == 0
                     ? ""
                     : string.Format("{0}{1}{2} Kg.", Convert.ToChar(14), pWeight.NetWeight, Convert.ToChar(20)));
-                matchList.Add("@GWDate", pWeight.GrossWeight != 0 ? pWeight.GrossTime.Value.ToShortDateString() : "");
-                matchList.Add("@TWDate", pWeight.TareWeight != 0 ? pWeight.TareTime.Value.ToShortDateString() : "");
-                matchList.Add("@GWTime", pWeight.GrossWeight != 0 ? pWeight.GrossTime.Value.ToShortTimeString() : "");
-                matchList.Add("@TWTime", pWeight.TareWeight != 0 ? pWeight.TareTime.Value.ToShortTimeString() : "");
-                matchList.Add("@ContainerNo",
+                values.Add("@GWDate", pWeight.GrossWeight != 0 ? pWeight.GrossTime.Value.ToShortDateString() : "");
+                values.Add("@TWDate", pWeight.TareWeight != 0 ? pWeight.TareTime.Value.ToShortDateString() : "");
+                values.Add("@GWTime", pWeight.GrossWeight != 0 ? pWeight.GrossTime.Value.ToShortTimeString() : "");
+                values.Add("@TWTime", pWeight.TareWeight != 0 ? pWeight.TareTime.Value.ToShortTimeString() : "");
+                values.Add("@ContainerNo",
                     string.IsNullOrEmpty(pWeight.ContainerNo) ? "" : "Cont No :" + pWeight.ContainerNo);
-                foreach (var s in matchList)
+                foreach (var s in values)
                 {
                     foreach (Match match in Regex.Matches(fieldContents, Regex.Escape(s.Key)))
                     {
                         var substring = fieldContents.Substring(0, match.Index);
                         var lineNumber = substring.LongCount(chr => chr == '\n') + 1;
-                        var fis = fieldContents.LastIndexOf("\n", match.Index);
-                        var posi = match.Index - fis;
+                        var lastNewLine = fieldContents.LastIndexOf("\n", match.Index);
+                        var position = match.Index - lastNewLine;
                         // Same placeholder rule as PrintWeighmentUnique: the token is followed by
                         // a two-digit width, for example "@GWeight10".
-                        var leftb = fieldContents.Substring(match.Index, s.Key.Length + 2);
+                        var placeholder = fieldContents.Substring(match.Index, s.Key.Length + 2);
                         // Throws if the two characters after the token are not digits.
-                        var oldLen = Convert.ToInt32(leftb.Substring(leftb.Length - 2, 2));
-                        if (replaceMap.ContainsKey(leftb))
+                        var width = Convert.ToInt32(placeholder.Substring(placeholder.Length - 2, 2));
+                        if (replaceMap.ContainsKey(placeholder))
                         {
                             continue;
                         }
@@ -460,10 +460,10 @@ namespace WeighBill.Forms
                         {
                             // Pads to the template width. A longer value is not truncated and
                             // shifts the rest of the line.
-                            replaceMap.Add(leftb, s.Value.PadRight(oldLen));
+                            replaceMap.Add(placeholder, s.Value.PadRight(width));
                             Console.WriteLine(String.Format(
                                 "Found {0} at line {1} at position {2} at fis {3} at posi {4}",
-                                match.Value, lineNumber, match.Index, fis, posi));
+                                match.Value, lineNumber, match.Index, lastNewLine, position));
                         }
 
 
@@ -564,16 +564,16 @@ namespace WeighBill.Forms
                 GridData = dataAccess.GetWeightsByBaseSNoAndRegNo(BaseSerialNo, txtVehicleRegNo.Text);
                 if (GridData.Any())
                 {
-                    WeighInfo f = GridData.First();
-                    WeighInfo l = GridData.Last();
-                    drpVehicleType.SelectedItem = Vehicles.FirstOrDefault(x => x.VehicleNo == f.VehicleNo);
-                    drpMaterialName.SelectedValue = l.MaterialNo;
-                    txtContainerNo.Text = string.IsNullOrEmpty(l.ContainerNo) ? "" : l.ContainerNo;
+                    WeighInfo first = GridData.First();
+                    WeighInfo last = GridData.Last();
+                    drpVehicleType.SelectedItem = Vehicles.FirstOrDefault(x => x.VehicleNo == first.VehicleNo);
+                    drpMaterialName.SelectedValue = last.MaterialNo;
+                    txtContainerNo.Text = string.IsNullOrEmpty(last.ContainerNo) ? "" : last.ContainerNo;
                     FrameContainer.Visible = !string.IsNullOrEmpty(txtContainerNo.Text);
                     
-                    txtGrossWeight.Text = l.GrossWeight > 0 ? l.GrossWeight.ToString() : "";
-                    txtTareWeight.Text = l.TareWeight > 0 ? l.TareWeight.ToString() : "";
-                    txtNetWeight.Text = l.NetWeight > 0 ? l.NetWeight.ToString() : "";
+                    txtGrossWeight.Text = last.GrossWeight > 0 ? last.GrossWeight.ToString() : "";
+                    txtTareWeight.Text = last.TareWeight > 0 ? last.TareWeight.ToString() : "";
+                    txtNetWeight.Text = last.NetWeight > 0 ? last.NetWeight.ToString() : "";
 
                     gvWeighment.AutoGenerateColumns = false;
                     gvWeighment.DataSource = GridData;
