@@ -60,7 +60,7 @@ namespace WeighBill.Forms
         private long CustomerCode;
 
         private SaveWeight pWeight = new SaveWeight();
-        private string printPDFContent = "";
+        private string printContent = "";
 
         public WeighForm()
         {
@@ -390,7 +390,7 @@ namespace WeighBill.Forms
                 info.UseShellExecute = true;
                 info.Verb = "print";
 
-                Process proc = Process.Start(info);
+                Process.Start(info);
             }
         }
 
@@ -484,20 +484,17 @@ namespace WeighBill.Forms
 
                 // PrintDoc_PrintPage draws from this field, not from streamToPrint, so the field
                 // must be set before Print is called.
-                printPDFContent = fieldContents;
+                printContent = fieldContents;
                 
-                PrintDocument pd = new PrintDocument();
-                var pdv = new PrintPreviewDialog();
-
                 // This reader is opened and closed around Print. Only pd_PrintPage reads it, and
-                // that handler is not attached to pd2.
+                // that handler is not attached to printDocument.
                 streamToPrint = new StreamReader(outPath);
                 try
                 {
                     printFont = new Font("Arial", 10);
-                    var pd2 = new PrintDocument();
-                    pd2.PrintPage += new PrintPageEventHandler(this.PrintDoc_PrintPage);
-                    pd2.Print();
+                    var printDocument = new PrintDocument();
+                    printDocument.PrintPage += new PrintPageEventHandler(this.PrintDoc_PrintPage);
+                    printDocument.Print();
                 }
                 finally
                 {
@@ -513,7 +510,7 @@ namespace WeighBill.Forms
             // The whole slip is drawn as one string at 100,100 on a single page. Text that runs
             // past the page is not carried over.
             using (Font font = new Font("Times New Roman",12))
-                g.DrawString(printPDFContent, font, Brushes.Black, new PointF(100,100));
+                g.DrawString(printContent, font, Brushes.Black, new PointF(100,100));
             e.HasMorePages = false;
             e.PageSettings.PrinterResolution = new PrinterResolution { X = 150, Y = 150 };
         }
@@ -559,7 +556,7 @@ namespace WeighBill.Forms
                 BaseSerialNo = weighInfo.SerialNo;
                 // BaseSerialNo and HasTareWeight come from the most recent new weighment.
                 // SetWeight and the material handler rely on both.
-                HasTareWeight = Convert.ToDecimal(weighInfo.TareWeight) > 0;
+                HasTareWeight = weighInfo.TareWeight > 0;
 
                 GridData = dataAccess.GetWeightsByBaseSNoAndRegNo(BaseSerialNo, txtVehicleRegNo.Text);
                 if (GridData.Any())
@@ -705,7 +702,6 @@ namespace WeighBill.Forms
             }
 
         }
-        //// MaterialName_SelectedIndexChanged
         private void MaterialName_SelectedIndexChanged(object sender, System.EventArgs e)
         {
 
@@ -814,7 +810,7 @@ namespace WeighBill.Forms
                 {
                     // Net is recalculated only when both sides are non-zero. For example, 15000
                     // and 5000 give 10000.
-                    txtNetWeight.Text = Math.Abs((Convert.ToInt32(txtGrossWeight.Text) - Convert.ToInt32(txtTareWeight.Text))).ToString();
+                    txtNetWeight.Text = Math.Abs(Convert.ToInt32(txtGrossWeight.Text) - Convert.ToInt32(txtTareWeight.Text)).ToString();
                 }
                 else txtNetWeight.Text = "";
             }
@@ -825,11 +821,9 @@ namespace WeighBill.Forms
 
             if (!btnFindClicked)
             {
-                // Cells 2, 3 and 4 are the gross, tare and net columns, in the order the grid
-                // columns are added. Reordering the columns breaks this.
-                gvWeighment.Rows[gvWeighment.RowCount - 1].Cells[2].Value = txtGrossWeight.Text;
-                gvWeighment.Rows[gvWeighment.RowCount - 1].Cells[3].Value = txtTareWeight.Text;
-                gvWeighment.Rows[gvWeighment.RowCount - 1].Cells[4].Value = txtNetWeight.Text;
+                gvWeighment.Rows[gvWeighment.RowCount - 1].Cells[GrossWeight.Index].Value = txtGrossWeight.Text;
+                gvWeighment.Rows[gvWeighment.RowCount - 1].Cells[TareWeight.Index].Value = txtTareWeight.Text;
+                gvWeighment.Rows[gvWeighment.RowCount - 1].Cells[NetWeight.Index].Value = txtNetWeight.Text;
                 FrameMain.Enabled =Framebutton2.Enabled = FrameButton4.Enabled = true;
                 btnSave.Select();
 
@@ -963,7 +957,7 @@ namespace WeighBill.Forms
                 // Net is the absolute difference, so the order of the two weighings does not
                 // matter. For example, gross 18000 and tare 6000 give 12000, and the reverse gives
                 // the same result.
-                txtNetWeight.Text = (Math.Abs((Convert.ToDecimal(txtGrossWeight.Text) - Convert.ToDecimal(txtTareWeight.Text)))).ToString();
+                txtNetWeight.Text = Math.Abs(Convert.ToDecimal(txtGrossWeight.Text) - Convert.ToDecimal(txtTareWeight.Text)).ToString();
             }
 
             // Only one unsaved row is kept. Receiving again replaces it instead of adding a second
@@ -997,10 +991,10 @@ namespace WeighBill.Forms
 
         private void btnOldWeight_Click(object sender, EventArgs e)
         {
-            lblOldWeightType.Text = ((Button)(sender)).Name.Contains("Gross") ? "Gross Weights" : "Tare Weights";
+            lblOldWeightType.Text = ((Button)sender).Name.Contains("Gross") ? "Gross Weights" : "Tare Weights";
             // The type comes from the clicked button's name: a name containing "Gross" gives 2,
             // anything else gives 1. Renaming either button changes which list is fetched.
-            OldWeightType = ((Button)(sender)).Name.Contains("Gross") ? 2 : 1;
+            OldWeightType = ((Button)sender).Name.Contains("Gross") ? 2 : 1;
 
             var oldWeights = dataAccess.GetOldWeights(txtVehicleRegNo.Text, OldWeightType);
 
@@ -1128,7 +1122,7 @@ namespace WeighBill.Forms
                 // OnSearchResultClick stops the text-changed and lost-focus handlers from clearing
                 // the grid while SetData rewrites the reg number.
                 OnSearchResultClick = true;
-                var rowRecord = (WeighInfo)(((DataGridView)sender).SelectedRows[0]).DataBoundItem;
+                var rowRecord = (WeighInfo)((DataGridView)sender).SelectedRows[0].DataBoundItem;
                 SetData(rowRecord);
                 OnSearchResultClick = false;
             }
@@ -1206,7 +1200,7 @@ namespace WeighBill.Forms
             // The EMPTY material is saved as number 0 whatever its list value is.
             pWeight.MaterialNo = drpMaterialName.Text == "EMPTY" ? 0 : Convert.ToInt32(drpMaterialName.SelectedValue);
             pWeight.MaterialName = drpMaterialName.Text;
-            pWeight.VehicleNo = ((Vehicle)(drpVehicleType.SelectedItem)).VehicleNo.ToString();
+            pWeight.VehicleNo = ((Vehicle)drpVehicleType.SelectedItem).VehicleNo.ToString();
             pWeight.VehicleType = drpVehicleType.Text;
             pWeight.GrossWeight = txtGrossWeight.Text == "" ? 0 : Convert.ToDouble(txtGrossWeight.Text);
             pWeight.TareWeight = txtTareWeight.Text == "" ? 0 : Convert.ToDouble(txtTareWeight.Text);
@@ -1226,7 +1220,6 @@ namespace WeighBill.Forms
             if (store)
                 dataAccess.SaveWeighInfo(pWeight);
         }
-        // SetDropdownvalues
         private void SetDropdownvalues()
         {
             
