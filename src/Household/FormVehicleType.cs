@@ -23,14 +23,14 @@ namespace Household
 
         private IContainer components = null;
         private Panel panelmain;
-        private Label lbllastname;
+        private Label lblVehicleName;
         private TextBox txtVehicleName;
         private TextBox txtVehicleDesc;
         private TextBox txtGrossRate;
-        private Label lblfirstname;
-        private Label lblmiddlename;
+        private Label lblVehicleDesc;
+        private Label lblGrossRate;
         private TextBox txtTareRate;
-        private Label lblresidence;
+        private Label lblTareRate;
         private DataGridView gvVehicles;
         private Button btnNew;
         private Button btnEdit;
@@ -201,10 +201,10 @@ namespace Household
             this.txtVehicleNo = new TextBox();
             this.vehicleBindingSource = new BindingSource(this.components);
             this.txtTareRate = new TextBox();
-            this.lblresidence = new Label();
-            this.lblmiddlename = new Label();
-            this.lblfirstname = new Label();
-            this.lbllastname = new Label();
+            this.lblTareRate = new Label();
+            this.lblGrossRate = new Label();
+            this.lblVehicleDesc = new Label();
+            this.lblVehicleName = new Label();
             this.txtVehicleName = new TextBox();
             this.txtVehicleDesc = new TextBox();
             this.txtGrossRate = new TextBox();
@@ -225,10 +225,10 @@ namespace Household
             this.panelmain.Controls.Add(this.btnSave);
             this.panelmain.Controls.Add(this.txtVehicleNo);
             this.panelmain.Controls.Add(this.txtTareRate);
-            this.panelmain.Controls.Add(this.lblresidence);
-            this.panelmain.Controls.Add(this.lblmiddlename);
-            this.panelmain.Controls.Add(this.lblfirstname);
-            this.panelmain.Controls.Add(this.lbllastname);
+            this.panelmain.Controls.Add(this.lblTareRate);
+            this.panelmain.Controls.Add(this.lblGrossRate);
+            this.panelmain.Controls.Add(this.lblVehicleDesc);
+            this.panelmain.Controls.Add(this.lblVehicleName);
             this.panelmain.Controls.Add(this.txtVehicleName);
             this.panelmain.Controls.Add(this.txtVehicleDesc);
             this.panelmain.Controls.Add(this.txtGrossRate);
@@ -294,51 +294,51 @@ namespace Household
             this.txtTareRate.Size = new Size(384, 26);
             this.txtTareRate.TabIndex = 7;
             // 
-            // lblresidence
+            // lblTareRate
             // 
-            this.lblresidence.AutoSize = true;
-            this.lblresidence.FlatStyle = FlatStyle.Flat;
-            this.lblresidence.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.lblresidence.Location = new Point(56, 169);
-            this.lblresidence.Margin = new Padding(4, 0, 4, 0);
-            this.lblresidence.Name = "lblresidence";
-            this.lblresidence.Size = new Size(98, 25);
-            this.lblresidence.TabIndex = 16;
-            this.lblresidence.Text = "Tare Rate";
+            this.lblTareRate.AutoSize = true;
+            this.lblTareRate.FlatStyle = FlatStyle.Flat;
+            this.lblTareRate.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.lblTareRate.Location = new Point(56, 169);
+            this.lblTareRate.Margin = new Padding(4, 0, 4, 0);
+            this.lblTareRate.Name = "lblTareRate";
+            this.lblTareRate.Size = new Size(98, 25);
+            this.lblTareRate.TabIndex = 16;
+            this.lblTareRate.Text = "Tare Rate";
             // 
-            // lblmiddlename
+            // lblGrossRate
             // 
-            this.lblmiddlename.AutoSize = true;
-            this.lblmiddlename.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.lblmiddlename.Location = new Point(45, 130);
-            this.lblmiddlename.Margin = new Padding(4, 0, 4, 0);
-            this.lblmiddlename.Name = "lblmiddlename";
-            this.lblmiddlename.Size = new Size(109, 25);
-            this.lblmiddlename.TabIndex = 6;
-            this.lblmiddlename.Text = "Gross Rate";
+            this.lblGrossRate.AutoSize = true;
+            this.lblGrossRate.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.lblGrossRate.Location = new Point(45, 130);
+            this.lblGrossRate.Margin = new Padding(4, 0, 4, 0);
+            this.lblGrossRate.Name = "lblGrossRate";
+            this.lblGrossRate.Size = new Size(109, 25);
+            this.lblGrossRate.TabIndex = 6;
+            this.lblGrossRate.Text = "Gross Rate";
             // 
-            // lblfirstname
+            // lblVehicleDesc
             // 
-            this.lblfirstname.AutoSize = true;
-            this.lblfirstname.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.lblfirstname.Location = new Point(45, 91);
-            this.lblfirstname.Margin = new Padding(4, 0, 4, 0);
-            this.lblfirstname.Name = "lblfirstname";
-            this.lblfirstname.Size = new Size(109, 25);
-            this.lblfirstname.TabIndex = 4;
-            this.lblfirstname.Text = "Description";
+            this.lblVehicleDesc.AutoSize = true;
+            this.lblVehicleDesc.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.lblVehicleDesc.Location = new Point(45, 91);
+            this.lblVehicleDesc.Margin = new Padding(4, 0, 4, 0);
+            this.lblVehicleDesc.Name = "lblVehicleDesc";
+            this.lblVehicleDesc.Size = new Size(109, 25);
+            this.lblVehicleDesc.TabIndex = 4;
+            this.lblVehicleDesc.Text = "Description";
             // 
-            // lbllastname
+            // lblVehicleName
             // 
-            this.lbllastname.AutoSize = true;
-            this.lbllastname.FlatStyle = FlatStyle.Flat;
-            this.lbllastname.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.lbllastname.Location = new Point(20, 52);
-            this.lbllastname.Margin = new Padding(4, 0, 4, 0);
-            this.lbllastname.Name = "lbllastname";
-            this.lbllastname.Size = new Size(134, 25);
-            this.lbllastname.TabIndex = 1;
-            this.lbllastname.Text = "Vehicle Name";
+            this.lblVehicleName.AutoSize = true;
+            this.lblVehicleName.FlatStyle = FlatStyle.Flat;
+            this.lblVehicleName.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.lblVehicleName.Location = new Point(20, 52);
+            this.lblVehicleName.Margin = new Padding(4, 0, 4, 0);
+            this.lblVehicleName.Name = "lblVehicleName";
+            this.lblVehicleName.Size = new Size(134, 25);
+            this.lblVehicleName.TabIndex = 1;
+            this.lblVehicleName.Text = "Vehicle Name";
             // 
             // txtVehicleName
             // 
