@@ -825,10 +825,10 @@ namespace WeighBill
                 gvWeighment.DataSource = GridData;
                 FrameButton3.Visible = FrameButton1.Enabled = true;
                 FrameFind.Visible = FrameButton1.Visible = false;
-                var obj = GridData.LastOrDefault();
-                SetData(obj);
-                GrossTime = (obj.GrossWeight > 0) ? Convert.ToDateTime(obj.GrossWeightDate) : GrossTime;
-                TareTime = (obj.TareWeight > 0) ? Convert.ToDateTime(obj.TareWeightDate) : TareTime;
+                var last = GridData.LastOrDefault();
+                SetData(last);
+                GrossTime = (last.GrossWeight > 0) ? Convert.ToDateTime(last.GrossWeightDate) : GrossTime;
+                TareTime = (last.TareWeight > 0) ? Convert.ToDateTime(last.TareWeightDate) : TareTime;
                 FrameButton4.Visible = btnOldTareWt.Enabled = btnOldGrossWt.Enabled = true;
                 btnPrintFind.Select();
             }
